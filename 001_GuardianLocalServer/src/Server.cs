@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Net;
 using GuardianLocalServer.Utils;
 using NetMQ.Sockets;
-using GuardianDSNN;
+using static GuardianDSNN;
 
 namespace GuardianLocalServer
 {
@@ -60,6 +60,9 @@ namespace GuardianLocalServer
         public static Server GetInstance ()
         {
             reqSocket = new RequestSocket (UpdaterRespSocketAddr);
+            // The update checker's replies are never read: let the next notice go out regardless.
+            reqSocket.Options.Relaxed = true;
+            reqSocket.Options.Correlate = true;
 
             if (GuardianHost.Contains ("https")) {
                 GuardianWbscoket = GuardianHost.Replace ("https", "wss");

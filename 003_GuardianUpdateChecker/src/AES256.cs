@@ -6,7 +6,7 @@ using System.Text;
 
 namespace GuardianUpdateChecker
 {
-    class AES256
+    partial class AES256
     {
         public static string Encrypt(String domain, String userid, String data)
         {

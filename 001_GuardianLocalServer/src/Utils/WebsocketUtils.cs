@@ -41,8 +41,9 @@ namespace GuardianLocalServer.Utils
 
             using (WebSocket ws = new WebSocket(finalUrl))
             {
-                // Only TLS 1.2 is offered for wss URLs.
-                ws.SslConfiguration.EnabledSslProtocols = SslProtocols.Tls12;
+                // Only TLS 1.2 is offered for wss URLs; a ws URL has no TLS settings to make.
+                if (ws.IsSecure)
+                    ws.SslConfiguration.EnabledSslProtocols = SslProtocols.Tls12;
                 JObject msgObject = new JObject();
 
                 ws.OnMessage += (sender, e) =>
