@@ -52,8 +52,7 @@ namespace GuardianServer
             var service = new Service(port, args.Length > 1 ? args[1] : Path.Combine(home, "phone.json"), args.Length > 2 ? args[2] : Path.Combine(home, "update"));
             service.Start();
             Console.WriteLine("Sign-in service stand-in on http://127.0.0.1:" + port + ", phone " + service.DataFile + ", feed " + service.FeedDir);
-            Console.ReadLine();
-            service.Stop();
+            System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
         }
 
         public void Start() => http.Start();
