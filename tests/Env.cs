@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using System.Text;
 using System.Threading;
 using GuardianLocalServer;
@@ -28,6 +32,8 @@ namespace Tests
 
         static Env()
         {
+            // The programs' loops block pool threads; several programs share this process here.
+            ThreadPool.SetMinThreads(32, 32);
             Phone("alice");
             Directory.CreateDirectory(FeedDir);
             Service = new GuardianServer.Service(new Uri(Config["Common"]["GuardianHostAddress"].ToString()).Port, PhoneFile, FeedDir);
@@ -86,6 +92,60 @@ namespace Tests
                 localServerRunning = true;
             }
         }
+
+        /// <summary>
+        /// Serves this version in the update feed's version.xml.
+        /// </summary>
+        public static void Feed(string version, string root = "GuardianForWindows")
+        {
+            File.WriteAllText(Path.Combine(FeedDir, "version.xml"), "<" + root + "><version>" + version + "</version><url>" + Config["Updater"]["Basic"]["IISAddress"] + "</url></" + root + ">");
+        }
+
+        /// <summary>
+        /// Polls until the function gives a value other than null or false, for at most the given seconds.
+        /// </summary>
+        public static T Wait<T>(Func<T> get, double seconds = 20)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (true)
+            {
+                T value = get();
+                if (!Equals(value, default(T)) || DateTime.Now > end) return value;
+                Thread.Sleep(100);
+            }
+        }
+
+        public static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+
+        /// <summary>
+        /// Runs a program's Main as its exe would, on a UI thread of its own.
+        /// </summary>
+        public static void RunMain(Assembly program, params string[] args)
+        {
+            var main = program.EntryPoint;
+            var thread = new Thread(() => main.Invoke(null, main.GetParameters().Length == 0 ? null : new object[] { args })) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        /// <summary>
+        /// Every tray balloon shown so far, as (title, text), in the order shown.
+        /// </summary>
+        public static readonly List<string[]> Balloons = new List<string[]>();
+
+        /// <summary>
+        /// Records each balloon of the tray icon as it is shown.
+        /// </summary>
+        public static void WatchBalloons(NotifyIcon icon)
+        {
+            icon.BalloonTipShown += (s, e) =>
+            {
+                Form balloon = Application.OpenForms.Cast<Form>().Last(f => f.GetType().Name == "BalloonWindow");
+                lock (Balloons) Balloons.Add(new[] { Field<string>(balloon, "title"), Field<string>(balloon, "text") });
+            };
+        }
+
+        public static string[] Balloon(string title, double seconds = 15) => Wait(() => { lock (Balloons) return Balloons.FirstOrDefault(b => b[0] == title); }, seconds);
 
         /// <summary>
         /// One request to the local server over ZeroMQ, as the other programs send it.

@@ -3,8 +3,6 @@ using System.Linq;
 using System.IO;
 using GuardianLocalServer;
 using GuardianUpdateChecker;
-using NetMQ;
-using NetMQ.Sockets;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using ErrorCode = GuardianLocalServer.ErrorCode;
@@ -188,24 +186,21 @@ namespace Tests
         [Fact]
         public void L8_AWrongStoredPasswordTellsTheUpdateCheckerEveryTime()
         {
+            UpdateCheckerTests.Checker();
             Env.Accounts("l8user", "right");
             Add("l8user", "alice", "right");
-            using (var checker = new ResponseSocket(Env.Config["UpdateChecker"]["Basic"]["UpdaterRespAddress"].ToString()))
+            for (int i = 0; i < 2; i++)
             {
-                for (int i = 0; i < 2; i++)
-                {
-                    Assert.Equal(ErrorCode.InvalidRequestData, Code(Ask("/passwordLoginAttempt", Account("l8user", "alice", "wrong"))));
-                    Assert.True(checker.TryReceiveFrameString(TimeSpan.FromSeconds(5), out string told));
-                    Assert.Equal("l8user", (string)JObject.Parse(told)["data"]["userId"]);
-                    checker.SendFrame(told);
-                }
-                var notice = Ask("/passwordChangedNotif")["data"];
-                Assert.Equal("True", (string)notice["changeNeeded"]);
-                Assert.Equal("l8user", (string)notice["userId"]);
-
-                Assert.Equal(ErrorCode.SUCCESS, Code(Ask("/passwordLoginAttempt", Account("l8user", "alice", "right"))));
-                Assert.Equal("False", (string)Ask("/passwordChangedNotif")["data"]["changeNeeded"]);
+                lock (Env.Balloons) Env.Balloons.Clear();
+                Assert.Equal(ErrorCode.InvalidRequestData, Code(Ask("/passwordLoginAttempt", Account("l8user", "alice", "wrong"))));
+                Assert.Contains("l8user", Env.Balloon(UpdateCheckerTests.Title("NotificationWrongPassword"))[1]);
             }
+            var notice = Ask("/passwordChangedNotif")["data"];
+            Assert.Equal("True", (string)notice["changeNeeded"]);
+            Assert.Equal("l8user", (string)notice["userId"]);
+
+            Assert.Equal(ErrorCode.SUCCESS, Code(Ask("/passwordLoginAttempt", Account("l8user", "alice", "right"))));
+            Assert.Equal("False", (string)Ask("/passwordChangedNotif")["data"]["changeNeeded"]);
         }
     }
 }

@@ -42,9 +42,20 @@ namespace GuardianUpdateChecker
         /// alerts set it and the local-server alert clears it, so the last alert raised wins.
         /// </summary>
         bool openGuardianManager = false;
+        /// <summary>
+        /// The window's own thread, where Mono's tray shows balloons; the loops run on pool threads.
+        /// </summary>
+        private SynchronizationContext uiContext;
+
+        private void ShowBalloonTip(int timeout, string tipTitle, string tipText, ToolTipIcon tipIcon)
+        {
+            uiContext.Post(_ => notifyIcon_updater.ShowBalloonTip(timeout, tipTitle, tipText, tipIcon), null);
+        }
+
         public FormMain()
         {
             InitializeComponent();
+            uiContext = SynchronizationContext.Current;
 
             CultureInfo ci = CultureInfo.CurrentUICulture;
 
@@ -119,14 +130,14 @@ namespace GuardianUpdateChecker
                         string tip = Resources.KR.NotificationWrongPasswordContext;
                         tip = tip.Replace("{%user}",res["userId"].ToString());
                         
-                        notifyIcon_updater.ShowBalloonTip(600, Resources.KR.NotificationWrongPassword, tip, ToolTipIcon.Error);
+                        ShowBalloonTip(600, Resources.KR.NotificationWrongPassword, tip, ToolTipIcon.Error);
 
 
                     }else
                     {
                         string tip = Resources.EN.NotificationWrongPasswordContext;
                         tip = tip.Replace("{%user}", res["userId"].ToString());
-                        notifyIcon_updater.ShowBalloonTip(600, Resources.EN.NotificationWrongPassword, tip, ToolTipIcon.Error);
+                        ShowBalloonTip(600, Resources.EN.NotificationWrongPassword, tip, ToolTipIcon.Error);
 
                     }
                     openGuardianManager = true;
@@ -168,7 +179,7 @@ namespace GuardianUpdateChecker
                             {
                                 string tip = Resources.KR.NotificationWrongPasswordContext;
                                 tip = tip.Replace("{%user}", res["userId"].ToString());
-                                notifyIcon_updater.ShowBalloonTip(600, Resources.KR.NotificationWrongPassword, tip, ToolTipIcon.Error);
+                                ShowBalloonTip(600, Resources.KR.NotificationWrongPassword, tip, ToolTipIcon.Error);
 
 
                             }
@@ -176,7 +187,7 @@ namespace GuardianUpdateChecker
                             {
                                 string tip = Resources.EN.NotificationWrongPasswordContext;
                                 tip = tip.Replace("{%user}", res["userId"].ToString());
-                                notifyIcon_updater.ShowBalloonTip(600, Resources.EN.NotificationWrongPassword, tip, ToolTipIcon.Error);
+                                ShowBalloonTip(600, Resources.EN.NotificationWrongPassword, tip, ToolTipIcon.Error);
 
                             }
                             openGuardianManager = true;
@@ -219,12 +230,12 @@ namespace GuardianUpdateChecker
                     {
                         if (this.LanguageUsed == "KOREAN")
                         {
-                            notifyIcon_updater.ShowBalloonTip(600, Resources.KR.NotificationLocalServerFailed, Resources.KR.NotificationLocalServerContext, ToolTipIcon.Error);
+                            ShowBalloonTip(600, Resources.KR.NotificationLocalServerFailed, Resources.KR.NotificationLocalServerContext, ToolTipIcon.Error);
 
                         }
                         else
                         {
-                            notifyIcon_updater.ShowBalloonTip(600, Resources.EN.NotificationLocalServerFailed, Resources.EN.NotificationLocalServerContext, ToolTipIcon.Error);
+                            ShowBalloonTip(600, Resources.EN.NotificationLocalServerFailed, Resources.EN.NotificationLocalServerContext, ToolTipIcon.Error);
 
                         }
                         // Clears the flag so a click on this balloon opens the updater instead of
@@ -324,13 +335,13 @@ namespace GuardianUpdateChecker
                     {
                         if(this.LanguageUsed=="KOREAN")
                         {
-                            notifyIcon_updater.ShowBalloonTip(600, Resources.KR.NotificationTitle, Resources.KR.Notification, ToolTipIcon.Info);
+                            ShowBalloonTip(600, Resources.KR.NotificationTitle, Resources.KR.Notification, ToolTipIcon.Info);
 
 
                         }
                         else
                         {
-                            notifyIcon_updater.ShowBalloonTip(600, Resources.EN.NotificationTitle, Resources.EN.Notification, ToolTipIcon.Info);
+                            ShowBalloonTip(600, Resources.EN.NotificationTitle, Resources.EN.Notification, ToolTipIcon.Info);
 
                         }
 
