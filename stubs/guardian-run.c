@@ -18,6 +18,9 @@ int main(int argc, char **argv)
     ssize_t n = readlink("/proc/self/exe", self, sizeof self - 1);
     if (n > 0 && argc > 1 && argv[1][0] != '-') {
         self[n] = 0;
+        if (access(argv[1], F_OK) != 0)
+            for (char *p = argv[1]; *p; p++)
+                if (*p == '\\') *p = '/';
         strcpy(dir, self);
         const char *program = argv[1];
         for (const char *p = argv[1]; *p; p++)

@@ -98,7 +98,7 @@ namespace GuardianUpdater
             {
                 foreach (string file in fileList)
                 {
-                    string[] folder = file.Split('\\');
+                    string[] folder = file.Split('\\', '/');
                     string destFileName = targetDir + @"\" + folder[folder.Length - 1];
 
                     log.Debug("target Delete: "+ destFileName);
@@ -118,7 +118,7 @@ namespace GuardianUpdater
             {
                 foreach (string file in fileList)
                 {
-                    string[] folder = file.Split('\\');
+                    string[] folder = file.Split('\\', '/');
                     string destFileName = targetDir + @"\" + folder[folder.Length - 1];
                     string srcFileName = Path.GetDirectoryName(Application.ExecutablePath) + @"\" + folder[folder.Length - 1];
 

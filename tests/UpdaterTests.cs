@@ -1,0 +1,171 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using GuardianUpdater;
+using MetroFramework.Controls;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Tests
+{
+    public class UpdaterTests
+    {
+        private static Assembly Updater => typeof(GServerIIS).Assembly;
+
+        private static T NewWindow<T>(double seconds = 20) where T : Form
+        {
+            var before = Application.OpenForms.OfType<T>().ToList();
+            return Env.Wait(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => !before.Contains(f) && f.Visible), seconds);
+        }
+
+        /// <summary>
+        /// The processes of this name whose program file lies in the folder.
+        /// </summary>
+        private static Process[] Running(string name, string folder) =>
+            Process.GetProcessesByName(name).Where(p => Program(p).StartsWith(folder.TrimEnd('/') + "/")).ToArray();
+
+        /// <summary>
+        /// The .exe file a process runs: the launcher's first argument.
+        /// </summary>
+        private static string Program(Process p)
+        {
+            try
+            {
+                return File.ReadAllText("/proc/" + p.Id + "/cmdline").Split('\0')[1].Replace('\\', '/');
+            }
+            catch (Exception)
+            {
+                return "";
+            }
+        }
+
+        [Fact]
+        public void P1_AnUpdateWindowShowsBothVersionsWhenTheFeedIsNewer()
+        {
+            UpdateCheckerTests.Checker();
+            Env.Feed("9.1.0.0");
+            var shown = System.Threading.Tasks.Task.Run(() => NewWindow<FrmUpdate>());
+            Env.RunMain(Updater, "update");
+            FrmUpdate window = shown.Result;
+            Assert.NotNull(window);
+            Assert.Equal("9.1.0.0", Env.Field<MetroLabel>(window, "LatestVersionVal").Text);
+            Assert.Equal("1.0.0.0", Env.Field<MetroLabel>(window, "LocalVersionVal").Text);
+        }
+
+        [Fact]
+        public void P1_P4_WithoutArgumentsTheLocalServerTaskRunsAndAnUpToDateWindowShows()
+        {
+            UpdateCheckerTests.Checker();
+            Env.Feed("1.0.0.0");
+            var shown = System.Threading.Tasks.Task.Run(() => NewWindow<FrmNoUpdate>());
+            Env.RunMain(Updater);
+            FrmNoUpdate window = shown.Result;
+            Assert.NotNull(window);
+            Assert.Equal("Guardian is up to date.", Env.Field<MetroLabel>(window, "metroLabel2").Text);
+            // The task's local server can't bind beside the tests' own one: end it.
+            Assert.True(Env.Wait(() => Running("GuardianLocalServer", Env.Home).Length > 0, 10));
+            foreach (Process p in Running("GuardianLocalServer", Env.Home)) p.Kill();
+        }
+
+        [Fact]
+        public void P3_UpdateOpensNothingWhenNoUpdateIsNeeded()
+        {
+            UpdateCheckerTests.Checker();
+            Env.Feed("1.0.0.0");
+            var shown = System.Threading.Tasks.Task.Run(() => NewWindow<Form>(3));
+            Env.RunMain(Updater, "update");
+            Assert.Null(shown.Result);
+        }
+
+        [Theory]
+        [InlineData("0.9.0.0", "GuardianForWindows", false)]
+        [InlineData("1.0.0.0", "GuardianForWindows", false)]
+        [InlineData("9.0.0.0", "Other", false)]
+        [InlineData("9.0.0.0", "GuardianForWindows", true)]
+        public void OnlyANewerVersionUnderTheProductRootIsAnUpdate(string version, string root, bool expected)
+        {
+            Env.Feed(version, root);
+            typeof(GServerIIS).GetMethod("SetConfig", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { Env.Config["Updater"] });
+            Assert.Equal(expected, GServerIIS.GetInstance().CheckForUpdate());
+            Assert.Equal(expected ? version : "1.0.0.0", GServerIIS.GetInstance().tempNewVersion);
+        }
+
+        [Fact]
+        public void P2_P4_YesDownloadsStopsExtractsCopiesCleansAndStartsTheProgramsAgain()
+        {
+            string install = Path.Combine(Path.GetTempPath(), "guardian-install-" + Guid.NewGuid().ToString("N"));
+            string work = install + "-work";
+            Directory.CreateDirectory(install);
+            foreach (string file in Directory.GetFiles(Env.Home).Where(f => Path.HasExtension(f) && !Path.GetFileName(f).StartsWith("test")))
+            {
+                File.Copy(file, Path.Combine(install, Path.GetFileName(file)));
+            }
+            File.Copy(Path.Combine(Env.Home, "guardian-run"), Path.Combine(install, "guardian-run"));
+            Process.Start("chmod", "+x " + Path.Combine(install, "guardian-run")).WaitForExit();
+            var config = (JObject)Env.Config.DeepClone();
+            config["Common"]["LocalServerAddress"] = "tcp://127.0.0.1:33323";
+            config["LocalServer"]["Basic"]["UpdaterRespAddress"] = config["UpdateChecker"]["Basic"]["UpdaterRespAddress"] = "tcp://127.0.0.1:33325";
+            config["Updater"]["Basic"]["UpdaterDir"] = work;
+            File.WriteAllText(Path.Combine(install, "config.json"), config.ToString());
+
+            Directory.CreateDirectory(Path.Combine(Env.FeedDir, "files"));
+            string zip = Path.Combine(Env.FeedDir, "files", "9.2.0.0.zip");
+            File.Delete(zip);
+            using (var archive = ZipFile.Open(zip, ZipArchiveMode.Create))
+            {
+                foreach (string file in Directory.GetFiles(install).Where(Path.HasExtension)) archive.CreateEntryFromFile(file, Path.GetFileName(file));
+                using (var marker = new StreamWriter(archive.CreateEntry("marker.txt").Open())) marker.Write("9.2.0.0");
+            }
+            File.WriteAllText(Path.Combine(Env.FeedDir, "uninstbat.txt"), "rem uninstall");
+            Env.Feed("9.2.0.0");
+
+            // The updater gets a screen of its own, so the key press reaches only its window.
+            var screen = Process.Start("Xvfb", ":77 -screen 0 1024x768x24");
+            try
+            {
+                // Started apart from this process, as a user starts it.
+                var start = new ProcessStartInfo("/bin/sh", "-c \"\\\"$0\\\" \\\"$1\\\" &\" \"" + Path.Combine(install, "guardian-run") + "\" \"" + Path.Combine(install, "GuardianUpdater.exe") + "\"") { UseShellExecute = false };
+                start.EnvironmentVariables["DISPLAY"] = ":77";
+                Process.Start(start).WaitForExit();
+                var search = new ProcessStartInfo("xdotool", "search --sync --name \"^Guardian Updater$\"") { RedirectStandardOutput = true, UseShellExecute = false };
+                search.EnvironmentVariables["DISPLAY"] = ":77";
+                var found = Process.Start(search);
+                Assert.True(found.WaitForExit(30000));
+                string window = found.StandardOutput.ReadLine();
+                int[] first = Env.Wait(() => Running("GuardianLocalServer", install).Select(p => p.Id).DefaultIfEmpty().ToArray().Where(id => id > 0).ToArray() is int[] ids && ids.Length > 0 ? ids : null, 10);
+                Assert.NotNull(first);
+                System.Threading.Thread.Sleep(1000);
+                var key = new ProcessStartInfo("xdotool", "key --window " + window + " space") { UseShellExecute = false };
+                key.EnvironmentVariables["DISPLAY"] = ":77";
+                Process.Start(key).WaitForExit();
+
+                Assert.True(Env.Wait(() => File.Exists(Path.Combine(install, "marker.txt")), 60));
+                Assert.True(File.Exists(Path.Combine(install, "uninst.bat")));
+                Assert.True(Env.Wait(() => Running("GuardianUpdateChecker", install).Length > 0, 30));
+                Assert.NotEmpty(Running("GuardianLocalServer", install));
+                Assert.DoesNotContain(Running("GuardianLocalServer", install), p => first.Contains(p.Id));
+                Assert.False(Directory.Exists(Path.Combine(work, "Extracted")));
+                Assert.True(File.Exists(Path.Combine(work, "9.2.0.0.zip")));
+            }
+            finally
+            {
+                foreach (string name in new[] { "GuardianUpdater", "GuardianLocalServer", "GuardianUpdateChecker", "GuardianManager" })
+                {
+                    foreach (Process p in Running(name, install))
+                    {
+                        try { p.Kill(); } catch (InvalidOperationException) { }
+                    }
+                }
+                System.Threading.Thread.Sleep(500);
+                Directory.Delete(install, true);
+                if (Directory.Exists(work)) Directory.Delete(work, true);
+                Env.Feed("1.0.0.0");
+                if (!screen.HasExited) screen.Kill();
+            }
+        }
+    }
+}
