@@ -11,11 +11,22 @@ using NetMQ;
 using NetMQ.Sockets;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using Xunit.Abstractions;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+// The programs' windows share this process, so the classes run in a fixed order: the tray
+// program's first, the updater's last (it leaves its windows open).
+[assembly: TestCollectionOrderer("Tests.InOrder", "Tests")]
 
 namespace Tests
 {
+    public class InOrder : ITestCollectionOrderer
+    {
+        private static readonly string[] Classes = { "LocalServerTests", "UpdateCheckerTests", "MFAUtilsTests", "UpdaterTests" };
+
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections) => collections.OrderBy(c => Array.FindIndex(Classes, name => c.DisplayName.EndsWith("." + name)));
+    }
+
     /// <summary>
     /// The install folder the tests run in, the stand-in service, the phone and the local server.
     /// </summary>
@@ -48,6 +59,7 @@ namespace Tests
             File.WriteAllText(PhoneFile, new JObject
             {
                 ["answerDelayMs"] = 200,
+                ["qrExpireMs"] = 1000,
                 ["qrScanner"] = qrScanner,
                 ["users"] = new JArray(
                     User("alice", "ADMIN", "approve"), User("bob", "USER", "approve"), User("carol", "USER", "cancel"),
@@ -123,7 +135,17 @@ namespace Tests
         public static void RunMain(Assembly program, params string[] args)
         {
             var main = program.EntryPoint;
-            var thread = new Thread(() => main.Invoke(null, main.GetParameters().Length == 0 ? null : new object[] { args })) { IsBackground = true };
+            var thread = new Thread(() =>
+            {
+                try
+                {
+                    main.Invoke(null, main.GetParameters().Length == 0 ? null : new object[] { args });
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine(program.GetName().Name + " ended with " + e.InnerException);
+                }
+            }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
         }

@@ -20,7 +20,7 @@ namespace MFAUtils
     public class GServer
     {
 
-        static Logger log = LogManager.GetCurrentClassLogger();
+        static NLog.Logger log = LogManager.GetCurrentClassLogger();
         private static string GuardianHost{ get; set; }
         private static string ClientKey{ get; set; }
         private static string GuardianLocalServerAddr{ get; set; }
@@ -369,8 +369,10 @@ namespace MFAUtils
             log.Debug("Websocket URL: " + finalUrl);
             using (var ws = new WebSocketSharp.WebSocket(finalUrl))
             {
-                ws.SslConfiguration.EnabledSslProtocols =
-                   SslProtocols.Tls12;
+                // A ws URL has no TLS settings to make.
+                if (ws.IsSecure)
+                    ws.SslConfiguration.EnabledSslProtocols =
+                       SslProtocols.Tls12;
                 var msgObject = new JObject();
                 ws.OnMessage += ( sender, e ) =>
                 {
@@ -440,6 +442,35 @@ namespace MFAUtils
             }
 
             return finalObj;
+        }
+
+        /// <summary>
+        /// Sends one request to the local server and returns its whole answer (rcod and data).
+        /// </summary>
+        JObject AskLocalServer(JObject request)
+        {
+            log.Info("Send to GuardianLocalServer: " + request.ToString());
+            socket.SendFrame(System.Text.Encoding.UTF8.GetBytes(request.ToString()));
+            JObject s = JObject.Parse(socket.ReceiveFrameString(System.Text.Encoding.UTF8));
+            log.Info("Receive data from GuardianLocalServer: " + s.ToString());
+            return s;
+        }
+
+        /// <summary>
+        /// QR sign-in done by the local server (/QRAuth): waits for the scan of the code qrId.
+        /// </summary>
+        public JObject QRAuth(string qrId)
+        {
+            return AskLocalServer(new JObject { ["path"] = "/QRAuth", ["qrId"] = qrId });
+        }
+
+        /// <summary>
+        /// The result reported to the local server for the Windows account "DOMAIN\user" (/getMFAResultN).
+        /// </summary>
+        public JObject ChkMFAResult(string domainUserKey)
+        {
+            string[] account = domainUserKey.Split('\\');
+            return AskLocalServer(new JObject { ["path"] = "/getMFAResultN", ["domain"] = account[0], ["userId"] = account[account.Length - 1] });
         }
 
         public JObject GetNUserKeys()

@@ -2,7 +2,8 @@
 // On 127.0.0.1 it answers the HTTP calls and STOMP-over-WebSocket channels that the programs use,
 // and the update feed (static files). The "phone" is a data file: each user's details and what
 // that user's phone answers to a sign-in request (approve, cancel, fail, or nothing), and which
-// user scans a QR code. The file is read again on every call, so it can be changed while running.
+// user scans a QR code; a QR request its phone leaves unanswered expires after qrExpireMs. The
+// file is read again on every call, so it can be changed while running.
 // Usage: GuardianServer.exe [port] [phone data file] [update feed folder]
 using System;
 using System.Collections.Concurrent;
@@ -20,7 +21,7 @@ namespace GuardianServer
     public class Request
     {
         public string ChannelKey = Guid.NewGuid().ToString("N");
-        public string UserKey, Platform, Status = "WAIT";
+        public string UserKey, Platform, QrId, Status = "WAIT";
         public DateTime Time = DateTime.Now;
         public Action<string> Notify;
     }
@@ -37,7 +38,7 @@ namespace GuardianServer
             Port = port;
             DataFile = dataFile;
             FeedDir = feedDir;
-            http = new HttpServer(IPAddress.Loopback, port);
+            http = new HttpServer(IPAddress.Loopback, port) { ReuseAddress = true };
             http.OnGet += (s, e) => Answer(e, Get(e.Request.Url.AbsolutePath, e.Request.QueryString));
             http.OnPost += (s, e) => Answer(e, Post(e.Request.Url.AbsolutePath, Body(e)));
             http.OnDelete += (s, e) => Answer(e, Delete(Body(e)));
@@ -115,10 +116,13 @@ namespace GuardianServer
             }
             switch (path)
             {
+                case "/":
+                    return Result(0);
                 case "/api/v3/auth":
                     Requests.TryGetValue(query["channelKey"] ?? "", out Request request);
                     if (request == null || !string.Equals(request.UserKey, query["userKey"], StringComparison.OrdinalIgnoreCase)) return Result(2004);
                     if (request.Status == "AUTHCOMPLETED") return Result(0, UserData(request.UserKey));
+                    if (request.Status == "EXPIRED") return Result(261);
                     return Result(request.Status == "AUTHCANCELED" || request.Status == "REQUESTCANCEL" ? 2001 : 2000);
                 case "/api/v3/qr/generate":
                     string qrId = Guid.NewGuid().ToString("N");
@@ -136,7 +140,7 @@ namespace GuardianServer
 
         private object Delete(JObject body)
         {
-            foreach (Request request in Requests.Values.Where(r => r.Status == "WAIT" && string.Equals(r.UserKey, (string)body["userKey"], StringComparison.OrdinalIgnoreCase)))
+            foreach (Request request in Requests.Values.Where(r => r.Status == "WAIT" && (string.Equals(r.UserKey, (string)body["userKey"], StringComparison.OrdinalIgnoreCase) || (r.QrId != null && r.QrId == (string)body["qrId"]))))
             {
                 request.Status = "REQUESTCANCEL";
                 request.Notify?.Invoke(request.Status);
@@ -177,6 +181,7 @@ namespace GuardianServer
                     string scanner = (string)Service.Data["qrScanner"];
                     if (string.IsNullOrEmpty(scanner)) return;
                     request = Service.NewRequest(scanner, "QR");
+                    request.QrId = query["qrId"];
                 }
                 else
                 {
@@ -187,6 +192,15 @@ namespace GuardianServer
                 Task.Delay(delay).ContinueWith(t =>
                 {
                     string status = Service.PhoneAnswer(request);
+                    if (status == null && Qr)
+                    {
+                        System.Threading.Thread.Sleep((int?)Service.Data["qrExpireMs"] ?? 50000);
+                        if (request.Status == "WAIT")
+                        {
+                            request.Status = "EXPIRED";
+                            status = "AUTHFAILED";
+                        }
+                    }
                     if (status != null) Publish(destination, request, status);
                 });
             }

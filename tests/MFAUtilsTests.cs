@@ -1,0 +1,217 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MetroFramework.Controls;
+using MFAUtils;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Tests
+{
+    public class MFAUtilsTests
+    {
+        private static Assembly Utils => typeof(QRCodeForm).Assembly;
+
+        private static T Open<T>(params string[] args) where T : Form
+        {
+            UpdateCheckerTests.Checker();
+            var before = Application.OpenForms.OfType<T>().ToList();
+            Env.RunMain(Utils, args);
+            return Env.Wait(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => !before.Contains(f)));
+        }
+
+        private static string Decode(Form form)
+        {
+            var image = (Bitmap)form.Invoke((Func<Image>)(() => Env.Field<PictureBox>(form, "QRCodeBoxOuter").Image));
+            return new ZXing.BarcodeReader().Decode(image)?.Text;
+        }
+
+        /// <summary>
+        /// The message window the form shows, as (title, text) once it is up; then it is closed.
+        /// </summary>
+        private static string[] Message(double seconds = 20)
+        {
+            var box = Env.Wait(() => Application.OpenForms.OfType<MessageBoxForm>().FirstOrDefault(f => f.Visible), seconds);
+            if (box == null) return null;
+            var shown = (string[])box.Invoke((Func<string[]>)(() => new[] { Env.Field<Label>(box, "FormTitle").Text, Env.Field<Label>(box, "InfoContx").Text }));
+            box.Invoke((Action)box.Close);
+            return shown;
+        }
+
+        private static string EN(string name) => (string)Utils.GetType("MFAUtils.Resources.EN").GetProperty(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+
+        private static bool Closed(Form form, double seconds = 20) => Env.Wait(() => form.IsDisposed, seconds);
+
+        [Fact]
+        public void Q1_TheQrCodeHoldsTheGivenTextOrAPlaceholder()
+        {
+            foreach (string text in new[] { "https://example.test/sign-in?id=1", null })
+            {
+                var form = text == null ? Open<QRCodeForm>() : Open<QRCodeForm>(text);
+                Assert.Equal(text ?? "https://www.google.com", Decode(form));
+                form.Invoke((Action)form.Close);
+                Assert.True(Closed(form));
+            }
+        }
+
+        /// <summary>
+        /// Runs MFAUtils as its own process on a screen of its own while the check runs.
+        /// </summary>
+        private static bool Run(Func<Process, bool> check, params string[] args)
+        {
+            var screen = Process.Start(new ProcessStartInfo("Xvfb", ":78 -screen 0 1024x768x24") { UseShellExecute = false, RedirectStandardError = true });
+            Process utils = null;
+            try
+            {
+                var start = new ProcessStartInfo(Path.Combine(Env.Home, "guardian-run"), Path.Combine(Env.Home, "MFAUtils.exe") + " " + string.Join(" ", args)) { UseShellExecute = false, RedirectStandardOutput = true };
+                start.EnvironmentVariables["DISPLAY"] = ":78";
+                utils = Process.Start(start);
+                utils.StandardOutput.ReadToEndAsync();
+                return check(utils);
+            }
+            finally
+            {
+                if (utils != null && !utils.HasExited) utils.Kill();
+                screen.Kill();
+            }
+        }
+
+        /// <summary>
+        /// xdotool on that screen; its output, or null when it did not end within the time.
+        /// </summary>
+        private static string Xdotool(string arguments, double seconds = 20)
+        {
+            var start = new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false, RedirectStandardOutput = true };
+            start.EnvironmentVariables["DISPLAY"] = ":78";
+            var xdotool = Process.Start(start);
+            var output = xdotool.StandardOutput.ReadToEndAsync();
+            if (xdotool.WaitForExit((int)(seconds * 1000))) return output.Result.Trim();
+            xdotool.Kill();
+            return null;
+        }
+
+        /// <summary>
+        /// The window showing exactly this text (a control's window carries its text).
+        /// </summary>
+        private static string Window(string text, double seconds = 20) => Xdotool("search --sync --name \"^" + text + "$\"", seconds)?.Split('\n')[0];
+
+        private static bool ShowsText(string text, double seconds, params string[] args) => Run(utils => Window(text, seconds) != null, args);
+
+        [Fact]
+        public void Q2_AScannedCodeIsReportedToTheLocalServer()
+        {
+            Env.Phone("alice");
+            Env.Ask(new JObject { ["path"] = "/addUser", ["domain"] = Env.Domain, ["userId"] = "q2user", ["displayName"] = "", ["guardianId"] = "alice", ["token"] = "q2token" });
+            Assert.True(Run(utils => utils.WaitForExit(20000), "PROVIDER"));
+            var reply = Env.Wait(() => Env.Ask(new JObject { ["path"] = "/getMFAResult", ["domain"] = Env.Domain, ["userId"] = "q2user", ["guardianId"] = "alice" }) is JObject r && (int)r["rcod"] == 258 ? r : null, 10);
+            Assert.Equal("q2token", (string)reply["data"]["token"]);
+        }
+
+        [Theory]
+        [InlineData("erin", "ErrorTimeout")]
+        [InlineData("dave", "DefaultFailed")]
+        public void Q2_AnExpiredOrFailedScanShowsItsMessage(string scanner, string message)
+        {
+            Env.LocalServer();
+            Env.Phone(scanner);
+            try
+            {
+                Assert.True(ShowsText(EN(message), 20, "PROVIDER"));
+            }
+            finally
+            {
+                Env.Phone("alice");
+            }
+        }
+
+        [Fact]
+        public void Q2_NoConnectionToTheServiceShowsItsMessage()
+        {
+            Env.LocalServer();
+            Env.Service.Stop();
+            try
+            {
+                Assert.True(ShowsText(EN("ErrorNoInternet"), 20, "PROVIDER"));
+            }
+            finally
+            {
+                Env.Service = new GuardianServer.Service(Env.Service.Port, Env.PhoneFile, Env.FeedDir);
+                Env.Service.Start();
+            }
+        }
+
+        [Fact]
+        public void Q2_CancelDeletesThePendingRequest()
+        {
+            Env.Phone("erin");
+            var form = Open<QRCodeForm>("PROVIDER");
+            var request = Env.Wait(() => Env.Service.Requests.Values.FirstOrDefault(r => r.QrId != null && r.QrId == Env.Field<string>(form, "qrId")));
+            Assert.NotNull(request);
+            form.Invoke((Action)(() => Env.Field<Button>(form, "CancelQR").PerformClick()));
+            Assert.True(Closed(form));
+            Assert.Equal("REQUESTCANCEL", request.Status);
+            Env.Phone("alice");
+        }
+
+        [Fact]
+        public void Q3_SixDigitsPassTheCheckAndAnEmptyBoxDoesNot()
+        {
+            var form = Open<OTPForm>("OTP");
+            for (int i = 0; i < 6; i++)
+            {
+                string digit = (i + 1).ToString();
+                var box = Env.Field<TextBox>(form, "OTP" + i);
+                form.Invoke((Action)(() => box.Text = i == 5 ? "" : digit));
+            }
+            Assert.Contains("not a number", OtpCheck(form));
+            form.Invoke((Action)(() => Env.Field<TextBox>(form, "OTP5").Text = "6"));
+            Assert.Contains("CONGRATS", OtpCheck(form));
+            form.Invoke((Action)form.Close);
+        }
+
+        private static string OtpCheck(OTPForm form)
+        {
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            form.BeginInvoke((Action)(() => Env.Field<Button>(form, "btnYes").PerformClick()));
+            var box = Env.Wait(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => !before.Contains(f)));
+            string text = string.Join(" ", box.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)));
+            box.Invoke((Action)box.Close);
+            return text;
+        }
+
+        [Fact]
+        public void Q4_TheChosenGuardianIdIsApprovedByPhoneAndReported()
+        {
+            Env.Ask(new JObject { ["path"] = "/addUser", ["domain"] = Env.Domain, ["userId"] = "q4user", ["displayName"] = "", ["guardianId"] = "alice", ["token"] = "q4token" });
+            Env.Ask(new JObject { ["path"] = "/addUser", ["domain"] = Env.Domain, ["userId"] = "q4user", ["displayName"] = "", ["guardianId"] = "bob", ["token"] = "q4token" });
+            Assert.Equal(0, (int)Env.Ask(new JObject { ["path"] = "/reqAndAuthN", ["domain"] = Env.Domain, ["userId"] = "q4user" })["rcod"]);
+
+            Assert.True(Run(utils =>
+            {
+                Assert.NotNull(Window("alice"));
+                Xdotool("mousemove --window " + Window("bob") + " 10 10 click 1");
+                return utils.WaitForExit(20000);
+            }, "GUARDIANID"));
+            var reply = Env.Ask(new JObject { ["path"] = "/getMFAResult", ["domain"] = Env.Domain, ["userId"] = "q4user", ["guardianId"] = "bob" });
+            Assert.Equal(258, (int)reply["rcod"]);
+        }
+
+        [Fact]
+        public void Q4_ARefusedApprovalShowsTheFailure()
+        {
+            Env.Ask(new JObject { ["path"] = "/addUser", ["domain"] = Env.Domain, ["userId"] = "q4fail", ["displayName"] = "", ["guardianId"] = "carol", ["token"] = "t" });
+            Env.Ask(new JObject { ["path"] = "/addUser", ["domain"] = Env.Domain, ["userId"] = "q4fail", ["displayName"] = "", ["guardianId"] = "dave", ["token"] = "t" });
+            Env.Ask(new JObject { ["path"] = "/reqAndAuthN", ["domain"] = Env.Domain, ["userId"] = "q4fail" });
+
+            Assert.True(Run(utils =>
+            {
+                Xdotool("mousemove --window " + Window("carol") + " 10 10 click 1");
+                return Window(EN("DefaultFailed")) != null;
+            }, "GUARDIANID"));
+        }
+    }
+}
