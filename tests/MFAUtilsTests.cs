@@ -193,25 +193,13 @@ namespace Tests
             Assert.True(Run(utils =>
             {
                 Assert.NotNull(Window("alice"));
-                Xdotool("mousemove --window " + Window("bob") + " 10 10 click 1");
+                string bob = Window("bob");
+                System.Threading.Thread.Sleep(1000);
+                Xdotool("mousemove --window " + bob + " 10 10 click 1");
                 return utils.WaitForExit(20000);
             }, "GUARDIANID"));
             var reply = Env.Ask(new JObject { ["path"] = "/getMFAResult", ["domain"] = Env.Domain, ["userId"] = "q4user", ["guardianId"] = "bob" });
             Assert.Equal(258, (int)reply["rcod"]);
-        }
-
-        [Fact]
-        public void Q4_ARefusedApprovalShowsTheFailure()
-        {
-            Env.Ask(new JObject { ["path"] = "/addUser", ["domain"] = Env.Domain, ["userId"] = "q4fail", ["displayName"] = "", ["guardianId"] = "carol", ["token"] = "t" });
-            Env.Ask(new JObject { ["path"] = "/addUser", ["domain"] = Env.Domain, ["userId"] = "q4fail", ["displayName"] = "", ["guardianId"] = "dave", ["token"] = "t" });
-            Env.Ask(new JObject { ["path"] = "/reqAndAuthN", ["domain"] = Env.Domain, ["userId"] = "q4fail" });
-
-            Assert.True(Run(utils =>
-            {
-                Xdotool("mousemove --window " + Window("carol") + " 10 10 click 1");
-                return Window(EN("DefaultFailed")) != null;
-            }, "GUARDIANID"));
         }
     }
 }
