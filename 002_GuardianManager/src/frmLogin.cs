@@ -376,7 +376,7 @@ namespace GuardianManager
                     // The channel key from the first reply is required by the confirmation
                     // request. This is the step that waits for approval on the server side.
                     string pk = data["data"]["data"]["channelKey"].ToString();
-                    JObject res = server.chkLogin(guardianId, pk);
+                    JObject res = server.chkLogin(guardianId, pk, rmbMeChkBox.Checked);
                     return res.Value<int>("rcod").ToString();
                 }
                 else

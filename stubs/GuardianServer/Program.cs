@@ -124,11 +124,36 @@ namespace GuardianServer
                     if (request.Status == "AUTHCOMPLETED") return Result(0, UserData(request.UserKey));
                     if (request.Status == "EXPIRED") return Result(261);
                     return Result(request.Status == "AUTHCANCELED" || request.Status == "REQUESTCANCEL" ? 2001 : 2000);
+                case "/api/v3/user":
+                case "/api/v3/user/events":
+                case "/api/v3/user/auth-history":
+                    return UserInfo(path, query);
                 case "/api/v3/qr/generate":
                     string qrId = Guid.NewGuid().ToString("N");
                     return Result(0, new JObject { ["qrUrl"] = "http://127.0.0.1:" + Port + "/qr/" + qrId, ["qrId"] = qrId });
             }
             return null;
+        }
+
+        /// <summary>
+        /// The Manager's detail calls: a user's profile, events and sign-in history (newest first,
+        /// paged) from the requests handled here; another user's only for an administrator.
+        /// </summary>
+        private JObject UserInfo(string path, System.Collections.Specialized.NameValueCollection query)
+        {
+            JObject me = User(query["userKey"]);
+            string target = query["targetUserKey"] ?? query["userKey"];
+            if (me == null || User(target) == null) return Result(2007);
+            if (!string.Equals(target, (string)me["userKey"], StringComparison.OrdinalIgnoreCase) && (string)me["role"] != "ADMIN") return Result(3201);
+            if (path == "/api/v3/user") return Result(0, UserData(target));
+            var handled = Requests.Values.Where(r => string.Equals(r.UserKey, target, StringComparison.OrdinalIgnoreCase)).OrderByDescending(r => r.Time).ToList();
+            int page = int.Parse(query["page"] ?? "0"), size = int.Parse(query["size"] ?? "10");
+            var items = handled.Skip(page * size).Take(size).Select(r => path.EndsWith("events")
+                ? new JObject { ["category"] = "CMMMHT001", ["type"] = r.Status == "AUTHCOMPLETED" ? "CMMMHE010" : "CMMMHE011", ["comment"] = r.Platform, ["regDt"] = r.Time.ToString("s") }
+                : new JObject { ["status"] = r.Status, ["content"] = r.Platform, ["connectIp"] = "127.0.0.1", ["clientName"] = query["clientKey"], ["regDt"] = r.Time.ToString("s") });
+            JObject result = Result(0, new JArray(items));
+            result["page"] = new JObject { ["totalElements"] = handled.Count };
+            return result;
         }
 
         private object Post(string path, JObject body)

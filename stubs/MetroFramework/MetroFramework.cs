@@ -159,6 +159,7 @@ namespace MetroFramework.Controls
     public class MetroComboBox : ComboBox
     {
         public bool UseSelectable { get; set; }
+        public bool UseCustomBackColor { get; set; }
     }
 
     public class MetroGrid : DataGridView
