@@ -28,7 +28,7 @@ namespace MarkupConverter
             foreach (char c in text)
             {
                 if (c == '\\' || c == '{' || c == '}') rtf.Append('\\').Append(c);
-                else if (c == '\u00a0') rtf.Append(@"\~");
+                else if (c == '\u00a0') rtf.Append(' ');
                 else if (c > 127) rtf.Append(@"\u").Append((short)c).Append('?');
                 else rtf.Append(c);
             }

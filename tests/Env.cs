@@ -20,11 +20,13 @@ using Xunit.Abstractions;
 
 namespace Tests
 {
-    public class InOrder : ITestCollectionOrderer
+    public class InOrder : ITestCollectionOrderer, Xunit.Sdk.ITestCaseOrderer
     {
-        private static readonly string[] Classes = { "LocalServerTests", "UpdateCheckerTests", "MFAUtilsTests", "UpdaterTests" };
+        private static readonly string[] Classes = { "LocalServerTests", "UpdateCheckerTests", "MFAUtilsTests", "ManagerTests", "UpdaterTests" };
 
         public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections) => collections.OrderBy(c => Array.FindIndex(Classes, name => c.DisplayName.EndsWith("." + name)));
+
+        public IEnumerable<TTestCase> OrderTestCases<TTestCase>(IEnumerable<TTestCase> testCases) where TTestCase : ITestCase => testCases.OrderBy(c => c.TestMethod.Method.Name, StringComparer.Ordinal);
     }
 
     /// <summary>
@@ -69,7 +71,7 @@ namespace Tests
 
         private static JObject User(string key, string role, string answer) => new JObject
         {
-            ["userKey"] = key, ["name"] = key + " Name", ["email"] = key + "@example.com", ["phoneNum"] = "01012345678", ["role"] = role, ["answer"] = answer
+            ["userKey"] = key, ["name"] = key + " Name", ["email"] = key + "@example.com", ["phoneNum"] = "821012345678", ["role"] = role, ["answer"] = answer
         };
 
         /// <summary>
@@ -116,6 +118,24 @@ namespace Tests
         /// <summary>
         /// Polls until the function gives a value other than null or false, for at most the given seconds.
         /// </summary>
+        /// <summary>
+        /// Starts an X screen of its own and waits until a program can open it.
+        /// </summary>
+        public static System.Diagnostics.Process Screen(string display)
+        {
+            var screen = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("Xvfb", display + " -screen 0 1024x768x24") { UseShellExecute = false, RedirectStandardError = true });
+            Wait(() =>
+            {
+                var start = new System.Diagnostics.ProcessStartInfo("xdotool", "getdisplaygeometry") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+                start.EnvironmentVariables["DISPLAY"] = display;
+                var xdotool = System.Diagnostics.Process.Start(start);
+                string output = xdotool.StandardOutput.ReadToEnd();
+                xdotool.WaitForExit();
+                return xdotool.ExitCode == 0 ? output : null;
+            });
+            return screen;
+        }
+
         public static T Wait<T>(Func<T> get, double seconds = 20)
         {
             var end = DateTime.Now.AddSeconds(seconds);

@@ -63,7 +63,7 @@ namespace Tests
         /// </summary>
         private static bool Run(Func<Process, bool> check, params string[] args)
         {
-            var screen = Process.Start(new ProcessStartInfo("Xvfb", ":78 -screen 0 1024x768x24") { UseShellExecute = false, RedirectStandardError = true });
+            var screen = Env.Screen(":78");
             Process utils = null;
             try
             {
@@ -83,10 +83,10 @@ namespace Tests
         /// <summary>
         /// xdotool on that screen; its output, or null when it did not end within the time.
         /// </summary>
-        private static string Xdotool(string arguments, double seconds = 20)
+        internal static string Xdotool(string arguments, double seconds = 20, string display = ":78")
         {
             var start = new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false, RedirectStandardOutput = true };
-            start.EnvironmentVariables["DISPLAY"] = ":78";
+            start.EnvironmentVariables["DISPLAY"] = display;
             var xdotool = Process.Start(start);
             var output = xdotool.StandardOutput.ReadToEndAsync();
             if (xdotool.WaitForExit((int)(seconds * 1000))) return output.Result.Trim();

@@ -124,7 +124,7 @@ namespace Tests
             Env.Feed("9.2.0.0");
 
             // The updater gets a screen of its own, so the key press reaches only its window.
-            var screen = Process.Start("Xvfb", ":77 -screen 0 1024x768x24");
+            var screen = Env.Screen(":77");
             try
             {
                 // Started apart from this process, as a user starts it.
