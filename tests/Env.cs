@@ -58,7 +58,7 @@ namespace Tests
         /// </summary>
         public static void Phone(string qrScanner)
         {
-            File.WriteAllText(PhoneFile, new JObject
+            Write(PhoneFile, new JObject
             {
                 ["answerDelayMs"] = 200,
                 ["qrExpireMs"] = 1000,
@@ -112,8 +112,24 @@ namespace Tests
         /// </summary>
         public static void Feed(string version, string root = "GuardianForWindows")
         {
-            File.WriteAllText(Path.Combine(FeedDir, "version.xml"), "<" + root + "><version>" + version + "</version><url>" + Config["Updater"]["Basic"]["IISAddress"] + "</url></" + root + ">");
+            Write(Path.Combine(FeedDir, "version.xml"), "<" + root + "><version>" + version + "</version><url>" + Config["Updater"]["Basic"]["IISAddress"] + "</url></" + root + ">");
         }
+
+        /// <summary>
+        /// Writes a file that the stand-in reads; while it reads, Mono refuses the write as a sharing violation.
+        /// </summary>
+        public static void Write(string path, string text) => Wait(() =>
+        {
+            try
+            {
+                File.WriteAllText(path, text);
+                return true;
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+        });
 
         /// <summary>
         /// Polls until the function gives a value other than null or false, for at most the given seconds.

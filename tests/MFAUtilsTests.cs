@@ -75,7 +75,14 @@ namespace Tests
             }
             finally
             {
-                if (utils != null && !utils.HasExited) utils.Kill();
+                try
+                {
+                    if (utils != null && !utils.HasExited) utils.Kill();
+                }
+                catch (InvalidOperationException)
+                {
+                    // it ended by itself meanwhile
+                }
                 screen.Kill();
             }
         }

@@ -39,7 +39,7 @@ namespace Tests
         {
             var before = Application.OpenForms.OfType<T>().ToList();
             Click(from, button);
-            return Env.Wait(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => !before.Contains(f) && f.Visible));
+            return Env.Wait(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => !before.Contains(f) && f.Visible && f.IsHandleCreated));
         }
 
         private static void Close(Form form)
@@ -53,7 +53,7 @@ namespace Tests
         /// </summary>
         private static string Message(DialogResult answer = DialogResult.OK)
         {
-            var box = Env.Wait(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType() == typeof(MetroFramework.Forms.MetroForm) && f.Visible));
+            var box = Env.Wait(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType() == typeof(MetroFramework.Forms.MetroForm) && f.Visible && f.IsHandleCreated));
             Assert.NotNull(box);
             string text = (string)box.Invoke((Func<string>)(() => box.Controls.OfType<Label>().First().Text));
             box.Invoke((Action)(() => box.Controls.OfType<Button>().First(b => b.DialogResult == answer).PerformClick()));
@@ -84,7 +84,7 @@ namespace Tests
             Env.LocalServer();
             Env.Phone("alice");
             Env.RunMain(Manager);
-            var login = Env.Wait(() => Application.OpenForms.OfType<frmLogin>().FirstOrDefault(f => f.Visible));
+            var login = Env.Wait(() => Application.OpenForms.OfType<frmLogin>().FirstOrDefault(f => f.Visible && f.IsHandleCreated));
             int sent = Env.Service.Requests.Count;
 
             Set(login, "cbGuardianId_new", "  ");
@@ -108,7 +108,7 @@ namespace Tests
             Set(login, "rmbMeChkBox", true);
             Set(login, "cbGuardianId_new", "alice");
             Click(login, "btnLogin_new");
-            main = Env.Wait(() => Application.OpenForms.OfType<frmMain>().FirstOrDefault(f => f.Visible));
+            main = Env.Wait(() => Application.OpenForms.OfType<frmMain>().FirstOrDefault(f => f.Visible && f.IsHandleCreated));
             Assert.NotNull(main);
             Assert.True(login.IsDisposed);
             Assert.Equal("alice", Env.Field<string>(Server, "GuardianID"));
@@ -247,7 +247,7 @@ namespace Tests
             File.Delete("PersonalUseEN.rtf");
             var before = Application.OpenForms.OfType<frmPPolicy>().ToList();
             main.BeginInvoke((Action)(() => new frmPPolicy("PDATACOLLECTION", "ENGLISH").ShowDialog(main)));
-            var policy = Env.Wait(() => Application.OpenForms.OfType<frmPPolicy>().FirstOrDefault(f => !before.Contains(f) && f.Visible));
+            var policy = Env.Wait(() => Application.OpenForms.OfType<frmPPolicy>().FirstOrDefault(f => !before.Contains(f) && f.Visible && f.IsHandleCreated));
             try
             {
                 string text = (string)policy.Invoke((Func<string>)(() => Env.Field<RichTextBox>(policy, "contentRichTextBox").Text));
@@ -294,7 +294,7 @@ namespace Tests
             // A user who is no administrator gets no one else's details.
             var phone = JObject.Parse(File.ReadAllText(Env.PhoneFile));
             phone["users"][0]["role"] = "USER";
-            File.WriteAllText(Env.PhoneFile, phone.ToString());
+            Env.Write(Env.PhoneFile, phone.ToString());
             try
             {
                 var refused = Opened<frmUserDetails>(main, "btnDetails");
@@ -323,6 +323,16 @@ namespace Tests
         /// The shown window whose name (a control's text) is this text; xdotool's own search does not match Korean.
         /// </summary>
         private static string Window(string text) => Env.Wait(() => Xdotool("search --onlyvisible --name .")?.Split('\n').FirstOrDefault(id => id != "" && Xdotool("getwindowname " + id) == text));
+
+        /// <summary>
+        /// Clicks the shown window of this text, then goes on with the other xdotool commands.
+        /// </summary>
+        private static void ClickOn(string text, string then = "")
+        {
+            string window = Window(text);
+            Assert.True(window != null, "no window " + text);
+            Xdotool("mousemove --window " + window + " 20 10 click 1 " + then);
+        }
 
         [Fact]
         public void M6_ANewServerIsSavedAndTheLocalServerServiceAndTheManagerStartAgain()
@@ -354,11 +364,11 @@ namespace Tests
                 }
                 int[] firstService = Env.Wait(() => Running(service) is int[] ids && ids.Length > 0 ? ids : null);
                 int[] firstManager = Running(manager);
-                Xdotool("mousemove --window " + Window("Guardian ID") + " 20 10 click 1 type --delay 50 alice");
-                Xdotool("mousemove --window " + Window(Text("Resources.LocalizedStrings", "LoginButton")) + " 20 10 click 1");
-                Xdotool("mousemove --window " + Window("Change Server") + " 20 10 click 1");
-                Xdotool("mousemove --window " + Window("http://127.0.0.1:32380") + " 20 10 click 1 key ctrl+a type --delay 20 http://127.0.0.1:33480");
-                Xdotool("mousemove --window " + Window("Restart") + " 20 10 click 1");
+                ClickOn("Guardian ID", "type --delay 50 alice");
+                ClickOn(Text("Resources.LocalizedStrings", "LoginButton"));
+                ClickOn("Change Server");
+                ClickOn("http://127.0.0.1:32380", "key ctrl+a type --delay 20 http://127.0.0.1:33480");
+                ClickOn("Restart");
 
                 Assert.NotNull(Env.Wait(() => File.ReadAllText(Path.Combine(install, "config.json")).Contains("http://127.0.0.1:33480") ? "" : null));
                 Assert.NotNull(Env.Wait(() => Running(service).Except(firstService).FirstOrDefault() is int id && id > 0 && firstService.All(p => !Running(service).Contains(p)) ? "" : null, 30));
