@@ -140,16 +140,53 @@ namespace Tests
         public static System.Diagnostics.Process Screen(string display)
         {
             var screen = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("Xvfb", display + " -screen 0 1024x768x24") { UseShellExecute = false, RedirectStandardError = true });
-            Wait(() =>
-            {
-                var start = new System.Diagnostics.ProcessStartInfo("xdotool", "getdisplaygeometry") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-                start.EnvironmentVariables["DISPLAY"] = display;
-                var xdotool = System.Diagnostics.Process.Start(start);
-                string output = xdotool.StandardOutput.ReadToEnd();
-                xdotool.WaitForExit();
-                return xdotool.ExitCode == 0 ? output : null;
-            });
+            Wait(() => Xdotool("getdisplaygeometry", display) is string size && size != "" ? size : null);
             return screen;
+        }
+
+        /// <summary>
+        /// xdotool on that screen; its output, or null when it did not end within the time.
+        /// </summary>
+        public static string Xdotool(string arguments, string display, double seconds = 20)
+        {
+            var start = new System.Diagnostics.ProcessStartInfo("xdotool", arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            start.EnvironmentVariables["DISPLAY"] = display;
+            var xdotool = System.Diagnostics.Process.Start(start);
+            var output = xdotool.StandardOutput.ReadToEndAsync();
+            xdotool.StandardError.ReadToEndAsync();
+            if (xdotool.WaitForExit((int)(seconds * 1000))) return output.Result.Trim();
+            xdotool.Kill();
+            return null;
+        }
+
+        /// <summary>
+        /// A copy of the install folder in a temporary folder, its local server on the given port
+        /// and the update checker's on the port two above.
+        /// </summary>
+        public static string Install(int localServerPort)
+        {
+            string install = Path.Combine(Path.GetTempPath(), "guardian-install-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(install);
+            foreach (string file in Directory.GetFiles(Home).Where(f => Path.HasExtension(f) && !Path.GetFileName(f).StartsWith("test")).Append(Path.Combine(Home, "guardian-run")))
+            {
+                File.Copy(file, Path.Combine(install, Path.GetFileName(file)));
+            }
+            System.Diagnostics.Process.Start("chmod", "+x " + Path.Combine(install, "guardian-run")).WaitForExit();
+            var config = (JObject)Config.DeepClone();
+            config["Common"]["LocalServerAddress"] = "tcp://127.0.0.1:" + localServerPort;
+            config["LocalServer"]["Basic"]["UpdaterRespAddress"] = config["UpdateChecker"]["Basic"]["UpdaterRespAddress"] = "tcp://127.0.0.1:" + (localServerPort + 2);
+            File.WriteAllText(Path.Combine(install, "config.json"), config.ToString());
+            return install;
+        }
+
+        /// <summary>
+        /// Starts a program of an install folder apart from this process, as a user starts it.
+        /// </summary>
+        public static void StartApart(string install, string program, string display)
+        {
+            var start = new System.Diagnostics.ProcessStartInfo("/bin/sh", "-c \"\\\"$0\\\" \\\"$1\\\" &\" \"" + Path.Combine(install, "guardian-run") + "\" \"" + program + "\"") { UseShellExecute = false };
+            start.EnvironmentVariables["DISPLAY"] = display;
+            System.Diagnostics.Process.Start(start).WaitForExit();
         }
 
         public static T Wait<T>(Func<T> get, double seconds = 20)

@@ -90,16 +90,7 @@ namespace Tests
         /// <summary>
         /// xdotool on that screen; its output, or null when it did not end within the time.
         /// </summary>
-        internal static string Xdotool(string arguments, double seconds = 20, string display = ":78")
-        {
-            var start = new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false, RedirectStandardOutput = true };
-            start.EnvironmentVariables["DISPLAY"] = display;
-            var xdotool = Process.Start(start);
-            var output = xdotool.StandardOutput.ReadToEndAsync();
-            if (xdotool.WaitForExit((int)(seconds * 1000))) return output.Result.Trim();
-            xdotool.Kill();
-            return null;
-        }
+        private static string Xdotool(string arguments, double seconds = 20) => Env.Xdotool(arguments, ":78", seconds);
 
         /// <summary>
         /// The window showing exactly this text (a control's window carries its text).

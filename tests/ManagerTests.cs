@@ -317,7 +317,7 @@ namespace Tests
             catch (Exception) { return false; }
         }).Select(int.Parse).ToArray();
 
-        private static string Xdotool(string arguments) => MFAUtilsTests.Xdotool(arguments, 30, ":79");
+        private static string Xdotool(string arguments) => Env.Xdotool(arguments, ":79", 30);
 
         /// <summary>
         /// The shown window whose name (a control's text) is this text; xdotool's own search does not match Korean.
@@ -337,17 +337,7 @@ namespace Tests
         [Fact]
         public void M6_ANewServerIsSavedAndTheLocalServerServiceAndTheManagerStartAgain()
         {
-            string install = Path.Combine(Path.GetTempPath(), "guardian-manager-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(install);
-            foreach (string file in Directory.GetFiles(Env.Home).Where(f => Path.HasExtension(f) && !Path.GetFileName(f).StartsWith("test")).Append(Path.Combine(Env.Home, "guardian-run")))
-            {
-                File.Copy(file, Path.Combine(install, Path.GetFileName(file)));
-            }
-            Process.Start("chmod", "+x " + Path.Combine(install, "guardian-run")).WaitForExit();
-            var config = (JObject)Env.Config.DeepClone();
-            config["Common"]["LocalServerAddress"] = "tcp://127.0.0.1:33423";
-            config["LocalServer"]["Basic"]["UpdaterRespAddress"] = config["UpdateChecker"]["Basic"]["UpdaterRespAddress"] = "tcp://127.0.0.1:33425";
-            File.WriteAllText(Path.Combine(install, "config.json"), config.ToString());
+            string install = Env.Install(33423);
             var second = new GuardianServer.Service(33480, Env.PhoneFile, Env.FeedDir);
             second.Start();
             var screen = Env.Screen(":79");
@@ -356,12 +346,8 @@ namespace Tests
             {
                 // The local server runs as its service, and the user starts the manager.
                 Process.Start("ln", "-s GuardianLocalServer.exe " + service).WaitForExit();
-                foreach (string program in new[] { service, manager })
-                {
-                    var start = new ProcessStartInfo("/bin/sh", "-c \"\\\"$0\\\" \\\"$1\\\" &\" \"" + Path.Combine(install, "guardian-run") + "\" \"" + program + "\"") { UseShellExecute = false };
-                    start.EnvironmentVariables["DISPLAY"] = ":79";
-                    Process.Start(start).WaitForExit();
-                }
+                Env.StartApart(install, service, ":79");
+                Env.StartApart(install, manager, ":79");
                 int[] firstService = Env.Wait(() => Running(service) is int[] ids && ids.Length > 0 ? ids : null);
                 int[] firstManager = Running(manager);
                 ClickOn("Guardian ID", "type --delay 50 alice");

@@ -97,18 +97,9 @@ namespace Tests
         [Fact]
         public void P2_P4_YesDownloadsStopsExtractsCopiesCleansAndStartsTheProgramsAgain()
         {
-            string install = Path.Combine(Path.GetTempPath(), "guardian-install-" + Guid.NewGuid().ToString("N"));
+            string install = Env.Install(33323);
             string work = install + "-work";
-            Directory.CreateDirectory(install);
-            foreach (string file in Directory.GetFiles(Env.Home).Where(f => Path.HasExtension(f) && !Path.GetFileName(f).StartsWith("test")))
-            {
-                File.Copy(file, Path.Combine(install, Path.GetFileName(file)));
-            }
-            File.Copy(Path.Combine(Env.Home, "guardian-run"), Path.Combine(install, "guardian-run"));
-            Process.Start("chmod", "+x " + Path.Combine(install, "guardian-run")).WaitForExit();
-            var config = (JObject)Env.Config.DeepClone();
-            config["Common"]["LocalServerAddress"] = "tcp://127.0.0.1:33323";
-            config["LocalServer"]["Basic"]["UpdaterRespAddress"] = config["UpdateChecker"]["Basic"]["UpdaterRespAddress"] = "tcp://127.0.0.1:33325";
+            var config = JObject.Parse(File.ReadAllText(Path.Combine(install, "config.json")));
             config["Updater"]["Basic"]["UpdaterDir"] = work;
             File.WriteAllText(Path.Combine(install, "config.json"), config.ToString());
 
@@ -127,21 +118,13 @@ namespace Tests
             var screen = Env.Screen(":77");
             try
             {
-                // Started apart from this process, as a user starts it.
-                var start = new ProcessStartInfo("/bin/sh", "-c \"\\\"$0\\\" \\\"$1\\\" &\" \"" + Path.Combine(install, "guardian-run") + "\" \"" + Path.Combine(install, "GuardianUpdater.exe") + "\"") { UseShellExecute = false };
-                start.EnvironmentVariables["DISPLAY"] = ":77";
-                Process.Start(start).WaitForExit();
-                var search = new ProcessStartInfo("xdotool", "search --sync --name \"^Guardian Updater$\"") { RedirectStandardOutput = true, UseShellExecute = false };
-                search.EnvironmentVariables["DISPLAY"] = ":77";
-                var found = Process.Start(search);
-                Assert.True(found.WaitForExit(30000));
-                string window = found.StandardOutput.ReadLine();
+                Env.StartApart(install, Path.Combine(install, "GuardianUpdater.exe"), ":77");
+                string window = Env.Xdotool("search --sync --name \"^Guardian Updater$\"", ":77", 30)?.Split('\n')[0];
+                Assert.NotNull(window);
                 int[] first = Env.Wait(() => Running("GuardianLocalServer", install).Select(p => p.Id).DefaultIfEmpty().ToArray().Where(id => id > 0).ToArray() is int[] ids && ids.Length > 0 ? ids : null, 10);
                 Assert.NotNull(first);
                 System.Threading.Thread.Sleep(1000);
-                var key = new ProcessStartInfo("xdotool", "key --window " + window + " space") { UseShellExecute = false };
-                key.EnvironmentVariables["DISPLAY"] = ":77";
-                Process.Start(key).WaitForExit();
+                Env.Xdotool("key --window " + window + " space", ":77");
 
                 Assert.True(Env.Wait(() => File.Exists(Path.Combine(install, "marker.txt")), 60));
                 Assert.True(File.Exists(Path.Combine(install, "uninst.bat")));

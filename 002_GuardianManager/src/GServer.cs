@@ -106,12 +106,20 @@ namespace GuardianManager
 
         public JObject addUser(string domain, string userId, string displayName, string password)
         {
-            return AskLocalServer(new JObject { ["path"] = "/addUser", ["domain"] = domain, ["userId"] = userId, ["displayName"] = displayName, ["guardianId"] = GuardianID, ["token"] = AES256.Encrypt(domain, userId, password) });
+            return SendAccount("/addUser", domain, userId, displayName, password);
         }
 
         public JObject edtUser(string domain, string userId, string displayName, string password)
         {
-            return AskLocalServer(new JObject { ["path"] = "/edtUser", ["domain"] = domain, ["userId"] = userId, ["displayName"] = displayName, ["guardianId"] = GuardianID, ["token"] = AES256.Encrypt(domain, userId, password) });
+            return SendAccount("/edtUser", domain, userId, displayName, password);
+        }
+
+        /// <summary>
+        /// An account of this PC for the signed-in Guardian ID; the token is its encrypted password.
+        /// </summary>
+        private JObject SendAccount(string path, string domain, string userId, string displayName, string password)
+        {
+            return AskLocalServer(new JObject { ["path"] = path, ["domain"] = domain, ["userId"] = userId, ["displayName"] = displayName, ["guardianId"] = GuardianID, ["token"] = AES256.Encrypt(domain, userId, password) });
         }
 
         /// <summary>

@@ -42,7 +42,7 @@ namespace GuardianManager
             btnEdit.Text = korean ? LocalizedStrings.AddEditTitle : EN.AddEditTitle;
             btnDetails.Text = korean ? UserDetailKR.TabMyInfoAdmin : UserDetailEN.TabMyInfoAdmin;
             btnSetting.Text = korean ? SettingsKR.Title : SettingsEN.Title;
-            btnChangeServer.Text = new ChangeServer().Text;
+            btnChangeServer.Text = "Change Server";
             LoadAccounts();
         }
 
