@@ -230,7 +230,7 @@ namespace Tests
             var policy = Opened<frmPPolicy>(setting, "ppolicyLink");
             try
             {
-                Assert.StartsWith("제 1 장 Guardian-CCS와의 만남.\n", (string)policy.Invoke((Func<string>)(() => Env.Field<RichTextBox>(policy, "contentRichTextBox").Text)));
+                Assert.StartsWith("제 1 장 Guardian-CCS와의 만남.\n", PolicyText(policy));
                 Assert.Equal(Text("Localization.PPolicyKR", "TitlePPolicy"), Env.Field<Label>(policy, "labelTitle").Text);
             }
             finally
@@ -239,6 +239,22 @@ namespace Tests
                 Close(setting);
             }
         }
+
+        /// <summary>
+        /// The policy window's text; read again while Mono's text box still lays out its document
+        /// (its Text then throws NullReferenceException).
+        /// </summary>
+        private static string PolicyText(frmPPolicy policy) => Env.Wait(() =>
+        {
+            try
+            {
+                return (string)policy.Invoke((Func<string>)(() => Env.Field<RichTextBox>(policy, "contentRichTextBox").Text));
+            }
+            catch (NullReferenceException)
+            {
+                return null;
+            }
+        });
 
         [Fact]
         public void M4_PolicyHtmlBecomesTextWithItsEntitiesAndParagraphs()
@@ -250,7 +266,7 @@ namespace Tests
             var policy = Env.Wait(() => Application.OpenForms.OfType<frmPPolicy>().FirstOrDefault(f => !before.Contains(f) && f.Visible && f.IsHandleCreated));
             try
             {
-                string text = (string)policy.Invoke((Func<string>)(() => Env.Field<RichTextBox>(policy, "contentRichTextBox").Text));
+                string text = PolicyText(policy);
                 string[] lines = text.Split('\n');
                 Assert.Contains("the Q&A of each service", text);
                 Assert.Equal("Guardian-CCS Terms and Conditions", lines[0]);
