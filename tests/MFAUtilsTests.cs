@@ -47,15 +47,12 @@ namespace Tests
         private static bool Closed(Form form, double seconds = 20) => Env.Wait(() => form.IsDisposed, seconds);
 
         [Fact]
-        public void Q1_TheQrCodeHoldsTheGivenTextOrAPlaceholder()
+        public void Q1_WithNoArgumentThePlaceholderQrCodeIsShown()
         {
-            foreach (string text in new[] { "https://example.test/sign-in?id=1", null })
-            {
-                var form = text == null ? Open<QRCodeForm>() : Open<QRCodeForm>(text);
-                Assert.Equal(text ?? "https://www.google.com", Decode(form));
-                form.Invoke((Action)form.Close);
-                Assert.True(Closed(form));
-            }
+            var form = Open<QRCodeForm>();
+            Assert.Equal("https://www.google.com", Decode(form));
+            form.Invoke((Action)form.Close);
+            Assert.True(Closed(form));
         }
 
         /// <summary>

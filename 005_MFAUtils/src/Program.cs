@@ -103,9 +103,9 @@ namespace MFAUtils
                 Application.SetCompatibleTextRenderingDefault(false);
                 Application.AddMessageFilter(new TestMessageFilter());
 
-                // With no arguments the form shows a placeholder code with no server request, and
-                // any other text is shown as a code. Only PROVIDER keeps a reference for the
-                // message filter.
+                // With no arguments the form shows a placeholder code with no server request. Only
+                // PROVIDER keeps a reference for the message filter. Unrecognised arguments start
+                // no window and exit.
                 if (args.Length < 1)
                 {                  
                     Application.Run(new QRCodeForm(args));
@@ -119,9 +119,6 @@ namespace MFAUtils
                 } else if (args[0].ToUpper() == "GUARDIANID")
                 {
                     Application.Run(new SelectUserKey());
-                } else
-                {
-                    Application.Run(new QRCodeForm(args));
                 }
             }
             catch (Exception ex)
