@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -199,6 +200,19 @@ namespace Tests
                 Thread.Sleep(100);
             }
         }
+
+        /// <summary>
+        /// The text of the QR code that a picture box shows on the screen, once it is drawn there.
+        /// </summary>
+        public static string DrawnCode(PictureBox box) => Wait(() =>
+        {
+            var area = (Rectangle)box.Invoke((Func<Rectangle>)(() => box.RectangleToScreen(box.ClientRectangle)));
+            using (var shot = new Bitmap(area.Width, area.Height))
+            {
+                using (var graphics = Graphics.FromImage(shot)) graphics.CopyFromScreen(area.Location, Point.Empty, area.Size);
+                return new ZXing.BarcodeReader().Decode(shot)?.Text;
+            }
+        }, 10);
 
         public static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
 

@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -24,12 +23,6 @@ namespace Tests
             return Env.Wait(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => !before.Contains(f)));
         }
 
-        private static string Decode(Form form)
-        {
-            var image = (Bitmap)form.Invoke((Func<Image>)(() => Env.Field<PictureBox>(form, "QRCodeBoxOuter").Image));
-            return new ZXing.BarcodeReader().Decode(image)?.Text;
-        }
-
         /// <summary>
         /// The message window the form shows, as (title, text) once it is up; then it is closed.
         /// </summary>
@@ -47,10 +40,10 @@ namespace Tests
         private static bool Closed(Form form, double seconds = 20) => Env.Wait(() => form.IsDisposed, seconds);
 
         [Fact]
-        public void Q1_WithNoArgumentThePlaceholderQrCodeIsShown()
+        public void Q1_ThePlaceholderQrCodeIsDrawnOnTheScreen()
         {
             var form = Open<QRCodeForm>();
-            Assert.Equal("https://www.google.com", Decode(form));
+            Assert.Equal("https://www.google.com", Env.DrawnCode(Env.Field<PictureBox>(form, "QRCodeBoxOuter")));
             form.Invoke((Action)form.Close);
             Assert.True(Closed(form));
         }

@@ -85,6 +85,7 @@ namespace Tests
             Env.Phone("alice");
             Env.RunMain(Manager);
             var login = Env.Wait(() => Application.OpenForms.OfType<frmLogin>().FirstOrDefault(f => f.Visible && f.IsHandleCreated));
+            Assert.Equal("https://www.google.com", Env.DrawnCode(Env.Field<PictureBox>(login, "QRCodeBox")));
             int sent = Env.Service.Requests.Count;
 
             Set(login, "cbGuardianId_new", "  ");

@@ -533,7 +533,8 @@ namespace GuardianManager
             // 60) / 2 = 64 on each axis.
             qrg.DrawImage(qrIcon, new Point((qr.Width - qrIcon.Width) / 2, (qr.Height - qrIcon.Height) / 2));
 
-            QRCodeBox.Image = qr;
+            // The renderer's bitmap is 24 bpp, which Mono's PictureBox draws blank; a copy is 32 bpp.
+            QRCodeBox.Image = new Bitmap(qr);
         }
 
         private void LanCmbBoxMetro_LanguageChanged(object sender, EventArgs e)

@@ -329,7 +329,8 @@ namespace MFAUtils
             // The logo is centred: with a 200 px code and a 60 px logo, it is drawn at (70, 70).
             g.DrawImage(bmp, new Point((bitmap.Width - bmp.Width) / 2, (bitmap.Height - bmp.Height) / 2));
 
-            this.QRCodeBoxOuter.Image = bitmap;
+            // The renderer's bitmap is 24 bpp, which Mono's PictureBox draws blank; a copy is 32 bpp.
+            this.QRCodeBoxOuter.Image = new Bitmap(bitmap);
 
         }
 
