@@ -243,7 +243,7 @@ namespace Tests
 
         /// <summary>
         /// The policy window's text; read again while Mono's text box still lays out its document
-        /// (its Text then throws NullReferenceException).
+        /// (its Text then throws NullReferenceException, which Mono's Invoke hands on wrapped).
         /// </summary>
         private static string PolicyText(frmPPolicy policy) => Env.Wait(() =>
         {
@@ -251,7 +251,7 @@ namespace Tests
             {
                 return (string)policy.Invoke((Func<string>)(() => Env.Field<RichTextBox>(policy, "contentRichTextBox").Text));
             }
-            catch (NullReferenceException)
+            catch (TargetInvocationException e) when (e.InnerException is NullReferenceException)
             {
                 return null;
             }

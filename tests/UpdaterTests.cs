@@ -16,10 +16,13 @@ namespace Tests
     {
         private static Assembly Updater => typeof(GServerIIS).Assembly;
 
+        /// <summary>
+        /// A window that opens from now on; the tray program's balloons in this process aside.
+        /// </summary>
         private static T NewWindow<T>(double seconds = 20) where T : Form
         {
             var before = Application.OpenForms.OfType<T>().ToList();
-            return Env.Wait(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => !before.Contains(f) && f.Visible), seconds);
+            return Env.Wait(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => !before.Contains(f) && f.Visible && f.GetType().Name != "BalloonWindow"), seconds);
         }
 
         /// <summary>
