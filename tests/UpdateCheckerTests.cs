@@ -60,6 +60,29 @@ namespace Tests
             Assert.NotNull(Env.Balloon(Title("NotificationTitle")));
         }
 
+        [Fact]
+        public void C2_AnUnreadableFeedDoesNotEndTheUpdateChecks()
+        {
+            Checker();
+            Env.Feed("not a version");
+            lock (Env.Balloons) Env.Balloons.Clear();
+            checker.Invoke((Action)(() =>
+            {
+                checker.checkTimeGap = 1000;
+                checker.CheckUpdateRunAsync();
+            }));
+            System.Threading.Thread.Sleep(2000);
+            Env.Feed("9.0.0.0");
+            try
+            {
+                Assert.NotNull(Env.Balloon(Title("NotificationTitle")));
+            }
+            finally
+            {
+                Env.Feed("1.0.0.0");
+            }
+        }
+
         [Theory]
         [InlineData("1.0.0.0", "GuardianForWindows")]
         [InlineData("0.9.0.0", "GuardianForWindows")]
@@ -101,6 +124,16 @@ namespace Tests
             Env.Ask(attempt);
             Snooze();
             Assert.Contains("c4user", Env.Balloon(Title("NotificationWrongPassword"))[1]);
+
+            // A pushed notice without a user is passed over; the next one still shows.
+            using (var push = new NetMQ.Sockets.RequestSocket(Env.Config["UpdateChecker"]["Basic"]["UpdaterRespAddress"].ToString()))
+            {
+                NetMQ.OutgoingSocketExtensions.SendFrame(push, new JObject { ["rcod"] = 0, ["data"] = new JObject() }.ToString());
+                Assert.True(NetMQ.ReceivingSocketExtensions.TryReceiveFrameString(push, TimeSpan.FromSeconds(10), out _));
+            }
+            lock (Env.Balloons) Env.Balloons.Clear();
+            Env.Ask(attempt);
+            Assert.Contains("c4user", Env.Balloon(Title("NotificationWrongPassword"), 3)[1]);
         }
     }
 }

@@ -29,8 +29,8 @@ namespace GuardianUpdateChecker
 
         /// <summary>
         /// Delay in milliseconds between loop passes, shared by the update, health and
-        /// password-change loops: 3600000 ms is one hour. Snooze overwrites it, and the new value
-        /// is picked up by the restarted loops and by any loop already waiting for its next delay.
+        /// password-change loops: 3600000 ms is one hour. Snooze overwrites it and cancels the
+        /// loops, even while they wait in their delay; the restarted loops run with the new value.
         /// </summary>
         public int checkTimeGap = 3600000;
         public Logger log = LogManager.GetCurrentClassLogger();
@@ -123,7 +123,7 @@ namespace GuardianUpdateChecker
                     // Each pass fetches one notification and shows it without checking its
                     // content. The loop paces itself with this call plus the 1000 ms delay, not
                     // with checkTimeGap. A reply without "userId" makes the indexer return null,
-                    // so ToString throws.
+                    // so ToString throws; that notice is logged and the loop goes on.
                     JObject res = _server.PwdChangeNotifResp();
                     if (this.LanguageUsed == "KOREAN")
                     {
@@ -148,9 +148,6 @@ namespace GuardianUpdateChecker
                 {
                     log.Error(e.Message);
                     log.Error(e.StackTrace);
-                    // Rethrowing ends the loop for good. Task.Run's returned task is never
-                    // observed, so the failure shows only in the log.
-                    throw;
                 }
                 await Task.Delay(1000);
 
@@ -201,13 +198,11 @@ namespace GuardianUpdateChecker
 
                     log.Error(e.Message);
                     log.Error(e.StackTrace);
-                    throw;
                 }
-                // Cancellation is checked only here, before the delay, and Task.Delay gets no
-                // token. A loop cancelled by snooze therefore stays asleep until its delay ends
-                // and only then exits. Until it exits, it can run one more pass with the new gap.
+                // A failed pass is logged and the next one runs after the gap. A loop cancelled
+                // by snooze ends here or in its delay, so only the restarted loop runs again.
                 ct.ThrowIfCancellationRequested();
-                await Task.Delay(this.checkTimeGap);
+                await Task.Delay(this.checkTimeGap, ct);
 
             }
         }
@@ -251,7 +246,7 @@ namespace GuardianUpdateChecker
                     throw;
                 }
                 ct.ThrowIfCancellationRequested();
-                await Task.Delay(this.checkTimeGap);
+                await Task.Delay(this.checkTimeGap, ct);
             }
         }
 
@@ -297,8 +292,8 @@ namespace GuardianUpdateChecker
                                     switch (currentNode)
                                     {
                                         case "version":
-                                            // A malformed version string throws here, and the
-                                            // rethrow below ends the update loop.
+                                            // A malformed version string throws here; the pass
+                                            // is logged and the next one runs after the gap.
                                             updatedVersion = new Version(_reader.Value);
                                             break;
                                         case "url":
@@ -320,7 +315,6 @@ namespace GuardianUpdateChecker
                 {
                     log.Error(e.Message);
                     log.Error(e.StackTrace);
-                    throw;
                 }
                 finally
                 {
@@ -354,7 +348,7 @@ namespace GuardianUpdateChecker
                 }
 
                 ct.ThrowIfCancellationRequested();
-                await Task.Delay(this.checkTimeGap);
+                await Task.Delay(this.checkTimeGap, ct);
 
                 updatedVersion = null;
                 _reader = null;

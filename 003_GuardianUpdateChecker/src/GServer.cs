@@ -48,7 +48,7 @@ namespace GuardianUpdateChecker
             }
             catch(System.Exception e)
             {
-                log.Error("error on binding GuardianUpdateChecker :", e.Message);
+                log.Error("error on binding GuardianUpdateChecker :" + e.Message);
                 log.Error(e.StackTrace);
                 throw;
             }
