@@ -84,6 +84,30 @@ namespace Tests
             Assert.Null(shown.Result);
         }
 
+        [Fact]
+        public void P3_UpdateAsksOnceWhenAnUpdateIsNeeded()
+        {
+            Env.Feed("9.4.0.0");
+            var screen = Env.Screen(":76");
+            var start = new ProcessStartInfo(Path.Combine(Env.Home, "guardian-run"), Path.Combine(Env.Home, "GuardianUpdater.exe") + " update") { UseShellExecute = false };
+            start.EnvironmentVariables["DISPLAY"] = ":76";
+            var updater = Process.Start(start);
+            try
+            {
+                string no = Env.Xdotool("search --sync --name \"^No$\"", ":76", 30)?.Split('\n')[0];
+                Assert.NotNull(no);
+                System.Threading.Thread.Sleep(1000);
+                Env.Xdotool("mousemove --window " + no + " 10 10 click 1", ":76");
+                Assert.True(updater.WaitForExit(10000));
+            }
+            finally
+            {
+                if (!updater.HasExited) updater.Kill();
+                Env.Feed("1.0.0.0");
+                screen.Kill();
+            }
+        }
+
         [Theory]
         [InlineData("0.9.0.0", "GuardianForWindows", false)]
         [InlineData("1.0.0.0", "GuardianForWindows", false)]

@@ -52,6 +52,9 @@ namespace GuardianLocalServer
                 case "INFO":
                     config.AddRule(LogLevel.Info, LogLevel.Fatal, logfile);
                     break;
+                case "WARN":
+                    config.AddRule(LogLevel.Warn, LogLevel.Fatal, logfile);
+                    break;
                 case "ERROR":
                     config.AddRule(LogLevel.Error, LogLevel.Fatal, logfile);
                     break;

@@ -40,6 +40,9 @@ namespace GuardianManager
                 case "INFO":
                     loggingConfiguration.AddRule(LogLevel.Info, LogLevel.Fatal, fileTarget);
                     break;
+                case "WARN":
+                    loggingConfiguration.AddRule(LogLevel.Warn, LogLevel.Fatal, fileTarget);
+                    break;
                 case "ERROR":
                     loggingConfiguration.AddRule(LogLevel.Error, LogLevel.Fatal, fileTarget);
                     break;

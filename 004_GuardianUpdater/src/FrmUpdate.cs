@@ -33,7 +33,7 @@ namespace GuardianUpdater
         {
             InitializeComponent();
             CultureInfo ci = CultureInfo.CurrentUICulture;
-            syncLanguage("KR");
+            syncLanguage(ci.Name);
             LatestVersionVal.Text = m_iisServer.tempNewVersion;
             LocalVersionVal.Text = Assembly.GetExecutingAssembly().GetName().Version.ToString();
         }

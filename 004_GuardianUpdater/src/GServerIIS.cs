@@ -59,7 +59,7 @@ namespace GuardianUpdater
                 if (Directory.Exists(FullName))
                     Directory.Delete(FullName);
 
-                WebClient wc = new WebClient();
+                using WebClient wc = new WebClient();
                 wc.Headers.Add("User-Agent", "Mozilla/5.0 (Windows NT 6.1; Win64; x64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/46.0.2490.33 Safari/537.36");
                 url1 = url1 + fileName;
                 wc.DownloadFile(url1, FullName);

@@ -49,6 +49,9 @@ namespace GuardianUpdater
                 case "INFO":
                     loggingConfiguration.AddRule(LogLevel.Info, LogLevel.Fatal, fileTarget);
                     break;
+                case "WARN":
+                    loggingConfiguration.AddRule(LogLevel.Warn, LogLevel.Fatal, fileTarget);
+                    break;
                 case "ERROR":
                     loggingConfiguration.AddRule(LogLevel.Error, LogLevel.Fatal, fileTarget);
                     break;
@@ -68,6 +71,7 @@ namespace GuardianUpdater
                     if (needUpdate())
                     {
                         Application.Run(new FrmCheck());
+                        return;
                     }
                     else
                     {

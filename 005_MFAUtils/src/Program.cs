@@ -76,10 +76,13 @@ namespace MFAUtils
                     case "INFO":
                         configuration.AddRule(LogLevel.Info, LogLevel.Fatal, logfile);
                         break;
+                    case "WARN":
+                        configuration.AddRule(LogLevel.Warn, LogLevel.Fatal, logfile);
+                        break;
                     case "ERROR":
                         configuration.AddRule(LogLevel.Error, LogLevel.Fatal, logfile);
                         break;
-                    // An unknown level, or WARN, logs only Fatal entries.
+                    // An unknown level logs only Fatal entries.
                     default:
                         configuration.AddRule(LogLevel.Fatal, LogLevel.Fatal, logfile);
                         break;
