@@ -164,6 +164,18 @@ namespace Tests
             Ask("/chkLogin", new JObject { ["guardianId"] = "bob", ["channelKey"] = channel, ["rememberMe"] = "False" });
             Assert.Equal(ErrorCode.AUTH_SUCCESS, Code(Ask("/getQRResult", new JObject { ["channelKey"] = channel, ["userKey"] = "bob" })));
             Assert.Equal(ErrorCode.AUTH_NOCHANNEL, Code(Ask("/getQRResult", new JObject { ["channelKey"] = "none", ["userKey"] = "bob" })));
+
+            // Nobody scans the code before the timeout.
+            Env.Phone("");
+            try
+            {
+                qr = Ask("/QRGenerate");
+                Assert.Equal(ErrorCode.AUTH_TIMEOUT, Code(Ask("/QRAuth", new JObject { ["qrId"] = qr["data"]["data"]["qrId"] })));
+            }
+            finally
+            {
+                Env.Phone("alice");
+            }
         }
 
         [Fact]
@@ -201,6 +213,7 @@ namespace Tests
 
             Assert.Equal(ErrorCode.SUCCESS, Code(Ask("/passwordLoginAttempt", Account("l8user", "alice", "right"))));
             Assert.Equal("False", (string)Ask("/passwordChangedNotif")["data"]["changeNeeded"]);
+            Assert.Contains(Ask("/users", new JObject { ["guardianId"] = "alice" })["data"]["users"], u => (string)u["UserID"] == "l8user" && (string)u["DisplayName"] == "l8user Display");
         }
     }
 }

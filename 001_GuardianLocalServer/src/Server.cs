@@ -197,6 +197,10 @@ namespace GuardianLocalServer
                         return new BaseResult { rcod = ErrorCode.AUTH_TIMEOUT,data = globalMFAResult };
                     }
                  }
+                 else
+                 {
+                    return new BaseResult { rcod = ErrorCode.AUTH_TIMEOUT, data = globalMFAResult };
+                 }
             }
             catch (Exception e)
             {
@@ -359,6 +363,10 @@ namespace GuardianLocalServer
             String userId = req["userId"].ToString();
             String domain = req["domain"].ToString();
             JArray guardianIDs = UserUtilN.GetRelevantGuardianID(domain, userId);
+            if (guardianIDs.Count == 0)
+            {
+                return new BaseResult { rcod = ErrorCode.InvalidRequestData };
+            }
             if (guardianIDs.Count < 2)
             {
                 JObject jparam = new JObject();

@@ -1,4 +1,5 @@
 using NLog;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Linq;
@@ -24,7 +25,10 @@ namespace GuardianLocalServer.Utils
             System.Diagnostics.Debug.WriteLine(message);
         }
 
-        public static void DebugLogOnly(string message, LogLevel Level)
+        /// <summary>
+        /// Logs the message with a response's token and user details masked; returns what it logged.
+        /// </summary>
+        public static string DebugLogOnly(string message, LogLevel Level)
         {
             if(message.Contains("[{") && message.Contains("}]"))
             {
@@ -32,10 +36,18 @@ namespace GuardianLocalServer.Utils
                 int end = message.LastIndexOf("}");
                 string raw = message.Substring(start, end - start +1);
 
-                JObject jo = JObject.Parse(raw);
+                JObject jo;
+                try
+                {
+                    jo = JObject.Parse(raw);
+                }
+                catch (JsonReaderException)
+                {
+                    jo = new JObject();
+                }
                 if(jo.ContainsKey("data") && !jo.ContainsKey("path"))
                 {
-                    if(jo["data"].HasValues)
+                    if(jo["data"] is JObject && jo["data"].HasValues)
                     {
                         if(jo["data"]["users"] != null)
                         {
@@ -90,12 +102,12 @@ namespace GuardianLocalServer.Utils
                     log.Debug(message);
                     break;
             }
+            return message;
         }
 
         public static void DebugOnBoth(string message, LogLevel level)
         {
-            DebugConsoleOnly(message);
-            DebugLogOnly(message, level);
+            DebugConsoleOnly(DebugLogOnly(message, level));
         }
     }
 }

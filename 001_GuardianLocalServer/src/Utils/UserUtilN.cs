@@ -419,7 +419,7 @@ namespace GuardianLocalServer.Utils
                 {
                     arow.Domain = domain;
                     arow.UserID = userId;
-                    arow.DisplayName = displayName;
+                    displayName = arow.DisplayName;
                     arow.Token = token;
 
                     AES256.EncryptDataSetNN(ds, DSPath);

@@ -141,12 +141,13 @@ namespace GuardianLocalServer.Utils
         private static async Task<JObject> QRWebsocket(string wsUrl, string qrId, int QR_CODE_TIMEOUT, string clientKey)
         {
             JObject finalArray = new JObject();
+            IClient sockJs = null;
             try
             {
                 TaskCompletionSource<bool> tcs = new TaskCompletionSource<bool>();
                 // The timer starts before connecting, so connect time counts toward the timeout.
                 // On expiry it cancels tcs, and the await below throws TaskCanceledException.
-                CancellationTokenSource ct = new CancellationTokenSource(QR_CODE_TIMEOUT);
+                using CancellationTokenSource ct = new CancellationTokenSource(QR_CODE_TIMEOUT);
                 ct.Token.Register(() => tcs.TrySetCanceled(), useSynchronizationContext: false);
 
                 try
@@ -154,7 +155,7 @@ namespace GuardianLocalServer.Utils
                     Console.WriteLine("Final URL: " + wsUrl);
                     log.Debug("Websocket URL: " + wsUrl);
                     var config = Configuration.Factory.BuildDefault(wsUrl);
-                    IClient sockJs = new SockJS.Net.Client.SockJS(config);
+                    sockJs = new SockJS.Net.Client.SockJS(config);
                     JObject userKeyObj = new JObject();
 
                     sockJs.Connected += (sender, e) => {
@@ -256,6 +257,8 @@ namespace GuardianLocalServer.Utils
                 Console.WriteLine("\nTasks MAIN cancelled: timed out.\n");
                 log.Error("Error on task MAIN cancellation: "+ex.Message);
                 log.Error(ex.StackTrace);
+                // The client still waits for a final status: it is closed here.
+                sockJs?.Dispose();
                 // Overwrites any status already stored. With nothing received, the result is
                 // {"status":"TIMEOUT"}.
                 finalArray["status"] = "TIMEOUT";
