@@ -12,7 +12,7 @@ namespace System.ServiceProcess
 {
     public enum ServiceControllerStatus { Stopped = 1, StartPending, StopPending, Running }
 
-    public class ServiceController
+    public class ServiceController : System.ComponentModel.Component
     {
         /// <summary>
         /// The programs that the services run, by service name.

@@ -123,6 +123,10 @@ namespace Tests
             Accounts("m2user", "m2pw", "m2blank", "");
             var add = Opened<frmAdd>(main, "btnAdd");
             Set(add, "cbUserName", "m2user");
+            Set(add, "tbPassword", "m2pw");
+            add.Invoke((Action)(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(add, new object[] { EventArgs.Empty })));
+            System.Threading.Thread.Sleep(2000);
+            Assert.Throws<InvalidOperationException>(() => StoredToken("m2user"));
             Set(add, "tbPassword", "");
             Click(add, "btnAdd_new");
             Assert.Equal(Text("Resources.LocalizedStrings", "AddPasswordRequired"), Message());
@@ -214,6 +218,12 @@ namespace Tests
                 Assert.Equal("420", desktop.GetValue("ScreenSaveTimeOut"));
                 Assert.Equal("1", desktop.GetValue("ScreenSaverIsSecure"));
                 Assert.Equal("1", JObject.Parse(File.ReadAllText(configPath))["Manager"]["Settings"]["AutoLock"].ToString());
+
+                // A lock time set apart from the manager is put back to the saved one at its start.
+                desktop = Registry.CurrentUser.OpenSubKey(@"Control Panel\Desktop", true);
+                desktop.SetValue("ScreenSaveTimeOut", "60");
+                ConfigSettingUtils.CheckSettings();
+                Assert.Equal("420", desktop.GetValue("ScreenSaveTimeOut"));
             }
             catch (Exception)
             {
@@ -257,22 +267,21 @@ namespace Tests
             }
         });
 
-        [Fact]
-        public void M4_PolicyHtmlBecomesTextWithItsEntitiesAndParagraphs()
+        [Theory]
+        [InlineData("PPOLICY", "PrivacyPolicyEN.rtf", "Chapter 1: Meeting with Guardian-CCS.|", "the Q&A of each service")]
+        [InlineData("PDATACOLLECTION", "PersonalUseEN.rtf", "Guardian-CCS (hereinafter \"G-CCS\") intends to collect, use, provide and look up personal information as below, in accordance with the ‘Personal Information Protection Act’.|Please read the details carefully before you decide whether to agree.", "[Items of personal information collected and used]")]
+        public void M4_PolicyHtmlBecomesTextWithItsEntitiesAndParagraphs(string mode, string file, string firstLines, string line)
         {
             Directory.SetCurrentDirectory(Env.Home);
-            File.Delete("PersonalUseEN.rtf");
+            File.Delete(file);
             var before = Application.OpenForms.OfType<frmPPolicy>().ToList();
-            main.BeginInvoke((Action)(() => new frmPPolicy("PDATACOLLECTION", "ENGLISH").ShowDialog(main)));
+            main.BeginInvoke((Action)(() => new frmPPolicy(mode, "ENGLISH").ShowDialog(main)));
             var policy = Env.Wait(() => Application.OpenForms.OfType<frmPPolicy>().FirstOrDefault(f => !before.Contains(f) && f.Visible && f.IsHandleCreated));
             try
             {
-                string text = PolicyText(policy);
-                string[] lines = text.Split('\n');
-                Assert.Contains("the Q&A of each service", text);
-                Assert.Equal("Guardian-CCS Terms and Conditions", lines[0]);
-                Assert.Equal("", lines[1]);
-                Assert.Contains("Chapter 1: Meeting with Guardian-CCS.", lines);
+                string[] lines = PolicyText(policy).Split('\n');
+                Assert.Equal(firstLines, lines[0] + "|" + lines[1]);
+                Assert.Contains(lines, l => l.Contains(line));
             }
             finally
             {
@@ -291,10 +300,14 @@ namespace Tests
 
             Env.Ask(new JObject { ["path"] = "/addUser", ["domain"] = Machine, ["userId"] = "m5user", ["displayName"] = "", ["guardianId"] = "bob", ["token"] = "t" });
             for (int i = 0; i < 5; i++) Env.Ask(new JObject { ["path"] = "/reqLogin", ["guardianId"] = "bob" });
+            var phone = JObject.Parse(File.ReadAllText(Env.PhoneFile));
+            phone["users"][1]["phoneNum"] = "8";
+            Env.Write(Env.PhoneFile, phone.ToString());
             SelectAccount("bob");
             var bob = Opened<frmUserDetails>(main, "btnDetails");
             Assert.True(bob.isLegitAdmin);
             Assert.Equal("bob Name", Env.Field<Label>(bob, "NameLabelVal").Text);
+            Assert.Equal("-", Env.Field<Label>(bob, "PhoneLabelVal").Text);
             var events = Env.Field<DataGridView>(bob, "gridEventMgr");
             Assert.Equal(4, events.Rows.Count);
             Assert.Equal(Text("Resources.Localization.CodeKR", "CMMMHT001"), events.Rows[0].Cells[1].Value);
@@ -309,7 +322,6 @@ namespace Tests
             Close(bob);
 
             // A user who is no administrator gets no one else's details.
-            var phone = JObject.Parse(File.ReadAllText(Env.PhoneFile));
             phone["users"][0]["role"] = "USER";
             Env.Write(Env.PhoneFile, phone.ToString());
             try

@@ -73,9 +73,10 @@ namespace GuardianManager
             AutoLockState = GetValue("AutoLock");
             AutoLockTime = GetValue("AutoLockTime");
             var resultVal = RegistryUtils.CheckRegValue(RegistryType.CurrentUser, "Control Panel\\Desktop", "ScreenSaverIsSecure");
-            // Registry is rewritten only when ScreenSaverIsSecure is absent or differs from the
-            // config; a changed AutoLockTime alone is not pushed.
-            if (resultVal == null || resultVal.ToString() != AutoLockState)
+            var timeVal = RegistryUtils.CheckRegValue(RegistryType.CurrentUser, "Control Panel\\Desktop", "ScreenSaveTimeOut");
+            // Registry is rewritten when ScreenSaverIsSecure or ScreenSaveTimeOut is absent or
+            // differs from the config.
+            if (resultVal == null || resultVal.ToString() != AutoLockState || timeVal == null || timeVal.ToString() != (int.Parse(AutoLockTime)*60).ToString())
             {
                 RegistryUtils.SetRegValue(RegistryType.CurrentUser, "Control Panel\\Desktop", "ScreenSaverIsSecure", AutoLockState);
                 // The config holds minutes and the registry timeout is in seconds, e.g. 10 becomes

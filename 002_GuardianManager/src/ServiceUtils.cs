@@ -12,7 +12,7 @@ namespace GuardianManager
 	{
         public static void RestartService(string serviceName, int timeoutMilliseconds)
         {
-            ServiceController service = new ServiceController(serviceName);
+            using ServiceController service = new ServiceController(serviceName);
             try
             {
                 // TickCount is in milliseconds and is used to split one overall timeout across the
@@ -20,10 +20,14 @@ namespace GuardianManager
                 int millisec1 = Environment.TickCount;
                 TimeSpan timeout = TimeSpan.FromMilliseconds(timeoutMilliseconds);
 
-                service.Stop();
                 // WaitForStatus throws System.ServiceProcess.TimeoutException if the state is not
-                // reached in time. Stop throws if the service is already stopped.
-                service.WaitForStatus(ServiceControllerStatus.Stopped, timeout);
+                // reached in time. Stop throws if the service is already stopped, so a stopped
+                // service is only started.
+                if (service.Status != ServiceControllerStatus.Stopped)
+                {
+                    service.Stop();
+                    service.WaitForStatus(ServiceControllerStatus.Stopped, timeout);
+                }
 
                 // count the rest of the timeout
                 int millisec2 = Environment.TickCount;
@@ -47,7 +51,7 @@ namespace GuardianManager
 
         public static void StartService(string serviceName, int timeoutMilliseconds)
         {
-            ServiceController service = new ServiceController(serviceName);
+            using ServiceController service = new ServiceController(serviceName);
             try
             {
                 TimeSpan timeout = TimeSpan.FromMilliseconds(timeoutMilliseconds);
@@ -66,7 +70,7 @@ namespace GuardianManager
 
         public static void StopService(string serviceName, int timeoutMilliseconds)
         {
-            ServiceController service = new ServiceController(serviceName);
+            using ServiceController service = new ServiceController(serviceName);
             try
             {
                 TimeSpan timeout = TimeSpan.FromMilliseconds(timeoutMilliseconds);

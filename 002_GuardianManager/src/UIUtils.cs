@@ -36,11 +36,13 @@ namespace GuardianManager
             f.DrawToBitmap(bmp, new Rectangle(0, 0, f.Width, f.Height));
 
             Bitmap image = new Bitmap(bmp);
+            bmp.Dispose();
 
             // Clone throws if the control rectangle reaches past the form bitmap, so the control
             // must lie fully inside the form.
             bmp = image.Clone(new Rectangle(C.Location.X + screenWidth, C.Location.Y + titleHeight, C.Width, C.Height),
                 image.PixelFormat);
+            image.Dispose();
 
             C.BackgroundImage = bmp;
             C.ForeColor = Color.White;
@@ -148,10 +150,9 @@ namespace GuardianManager
             }
 
             //Add Next Button and Last Button
-            if (currentPage == pageCount)
+            if (currentPage >= pageCount)
             {
-                // When recordCount is 0, pageCount is 0 and never equals currentPage, so ">" stays
-                // enabled.
+                // Also when recordCount is 0: pageCount is then 0 and there is no next page.
                 pages.Add(new Page() { Text = ">", Value = (currentPage + 1).ToString(), Enabled = false});
             }
             else

@@ -279,8 +279,6 @@ namespace GuardianManager
             this.Padding = new System.Windows.Forms.Padding(10, 60, 10, 10);
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Click += new System.EventHandler(this.btnAdd_Click);
-            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.btnAdd_Down);
             ((System.ComponentModel.ISupportInitialize)(this.top_bg)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.GuardianStyleMgr)).EndInit();
             this.ResumeLayout(false);

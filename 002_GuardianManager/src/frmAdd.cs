@@ -335,7 +335,9 @@ namespace GuardianManager
 
                     if (dlgResult == DialogResult.Yes)
                     {
-                        getBlankUserResult.SetPassword(password);
+                        // The account found above belongs to a context that is closed by now.
+                        using (PrincipalContext context = new PrincipalContext(ctype, domain))
+                            UserPrincipal.FindByIdentity(context, IdentityType.SamAccountName, userId).SetPassword(password);
 
                         SyncWithServer(getBlankUserResult, domain, userId, password);
 

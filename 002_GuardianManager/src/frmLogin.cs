@@ -104,13 +104,13 @@ namespace GuardianManager
         }
 
         /// <summary>
-        /// The ID is trimmed before use, so input that is only whitespace is treated as blank and
-        /// no request is sent.
+        /// The ID is trimmed before use, so input that is only whitespace, or the placeholder hint,
+        /// is treated as blank and no request is sent.
         /// </summary>
         private void btnLogin_Click(object sender, EventArgs e)
         {
             string guardianId = cbGuardianId_new.Text.Trim();
-            if (guardianId.Length > 0)
+            if (guardianId.Length > 0 && guardianId != EN.LoginCBInfo && guardianId != LocalizedStrings.LoginCBInfo)
                 Login(guardianId);
             else
             {
@@ -143,7 +143,18 @@ namespace GuardianManager
             // doAuthNew blocks on server calls, so it runs on the thread pool. The await brings
             // execution back to the UI thread before the form is touched again.
             Task<string> task = Task.Run(() => doAuthNew(guardianId));
-            string ecod = await task;
+            string ecod;
+            try
+            {
+                ecod = await task;
+            }
+            catch (Exception ex)
+            {
+                // A failed request or an unexpected reply is shown with the default error message.
+                log.Error(ex.Message);
+                log.Error(ex.StackTrace);
+                ecod = ex.Message;
+            }
 
             // Cancellation is observed at the top of each countdown step, so the label can still
             // change for up to one second after this call.
@@ -435,7 +446,7 @@ namespace GuardianManager
             if (e.KeyCode == Keys.Enter)
             {
                 string guardianId = cbGuardianId_new.Text.Trim();
-                if (guardianId.Length > 0)
+                if (guardianId.Length > 0 && guardianId != EN.LoginCBInfo && guardianId != LocalizedStrings.LoginCBInfo)
                     Login(guardianId);
                 else
                 {
@@ -474,9 +485,11 @@ namespace GuardianManager
             Bitmap Bmp = new Bitmap(Width, Height);
             DrawToBitmap(Bmp, new Rectangle(0, 0, Width, Height));
             Bitmap Bmp2 = new Bitmap(Bmp);
+            Bmp.Dispose();
             // The crop rectangle has to fit inside the snapshot. A control that reaches past the
             // form edge would make Clone throw.
             Bmp = Bmp2.Clone(new Rectangle(C.Location.X + borderWidth, C.Location.Y + titleHeight, C.Width, C.Height), Bmp2.PixelFormat);
+            Bmp2.Dispose();
             C.BackgroundImage = Bmp;
             C.ForeColor = Color.White;
             C.Visible = true;
@@ -532,9 +545,12 @@ namespace GuardianManager
             // Centres the logo. With a 188-pixel code and a 60-pixel logo, the offset is (188 -
             // 60) / 2 = 64 on each axis.
             qrg.DrawImage(qrIcon, new Point((qr.Width - qrIcon.Width) / 2, (qr.Height - qrIcon.Height) / 2));
+            qrg.Dispose();
+            qrIcon.Dispose();
 
             // The renderer's bitmap is 24 bpp, which Mono's PictureBox draws blank; a copy is 32 bpp.
             QRCodeBox.Image = new Bitmap(qr);
+            qr.Dispose();
         }
 
         private void LanCmbBoxMetro_LanguageChanged(object sender, EventArgs e)

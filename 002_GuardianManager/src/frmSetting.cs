@@ -145,9 +145,9 @@ namespace GuardianManager
         public void UpdateContent()
         {
             // Each entry appends a bold version header, then its note in grey (136,150,170). Text
-            // goes in at the end of the box, so the newest version comes first. From v2.0.9 on,
-            // the colour is reset to the box's ForeColor before each header. The first three
-            // headers keep whatever colour is current at that point.
+            // goes in at the end of the box, so the newest version comes first. From v2.0.11 on,
+            // the colour is reset to the box's ForeColor before each header; the first header
+            // comes before any grey note.
             if (languageSelected == "KOREAN")
             {
                 Color control = this.updateRichText.ForeColor;
@@ -167,6 +167,7 @@ namespace GuardianManager
                 updateRichText.AppendText(SettingsKR.UpdateNote2012);
                 updateRichText.AppendText("\n\n");
 
+                updateRichText.SelectionColor = control;
                 updateRichText.SelectionFont
                     = new Font(updateRichText.Font, FontStyle.Bold);
                 updateRichText.AppendText("v2.0.11\n");
@@ -177,6 +178,7 @@ namespace GuardianManager
                 updateRichText.AppendText(SettingsKR.UpdateNote2011);
                 updateRichText.AppendText("\n\n");
 
+                updateRichText.SelectionColor = control;
                 updateRichText.SelectionFont
                     = new Font(updateRichText.Font, FontStyle.Bold);
                 updateRichText.AppendText("v2.0.10\n");
@@ -250,6 +252,7 @@ namespace GuardianManager
                 updateRichText.AppendText(SettingsEN.UpdateNote2012);
                 updateRichText.AppendText("\n\n");
 
+                updateRichText.SelectionColor = control;
                 updateRichText.SelectionFont
                     = new Font(updateRichText.Font, FontStyle.Bold);
                 updateRichText.AppendText("v2.0.11\n");
@@ -260,6 +263,7 @@ namespace GuardianManager
                 updateRichText.AppendText(SettingsEN.UpdateNote2011);
                 updateRichText.AppendText("\n\n");
 
+                updateRichText.SelectionColor = control;
                 updateRichText.SelectionFont
                     = new Font(updateRichText.Font, FontStyle.Bold);
                 updateRichText.AppendText("v2.0.10\n");

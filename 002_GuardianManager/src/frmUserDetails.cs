@@ -197,9 +197,9 @@ namespace GuardianManager
             {
                 this.NameLabelVal.Text = result["data"]["name"] != null ? result["data"]["name"].ToString() : "-";
                 this.EmailLabelVal.Text = result["data"]["email"] != null ? result["data"]["email"].ToString() : "-";
-                // A present phone number goes through WritePhoneNumber, which throws on fewer than
-                // two characters.
-                this.PhoneLabelVal.Text = result["data"]["phoneNum"] != null ? WritePhoneNumber(result["data"]["phoneNum"].ToString()) : "-";
+                // A phone number of two characters or more goes through WritePhoneNumber, which
+                // throws on fewer; a shorter one shows "-".
+                this.PhoneLabelVal.Text = result["data"]["phoneNum"]?.ToString().Length >= 2 ? WritePhoneNumber(result["data"]["phoneNum"].ToString()) : "-";
             }
         }
 
