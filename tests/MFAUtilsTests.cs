@@ -44,7 +44,7 @@ namespace Tests
         {
             var form = Open<QRCodeForm>();
             Assert.Equal("https://www.google.com", Env.DrawnCode(Env.Field<PictureBox>(form, "QRCodeBoxOuter")));
-            form.Invoke((Action)form.Close);
+            form.Invoke((Action)(() => Env.Field<Button>(form, "CancelQR").PerformClick()));
             Assert.True(Closed(form));
         }
 
@@ -112,6 +112,26 @@ namespace Tests
             }
             finally
             {
+                Env.Phone("alice");
+            }
+        }
+
+        [Fact]
+        public void Q2_ACodeNobodyScansTimesOut()
+        {
+            Env.LocalServer();
+            Env.Phone("");
+            string configPath = Path.Combine(Env.Home, "config.json"), config = File.ReadAllText(configPath);
+            var shorter = JObject.Parse(config);
+            shorter["MFAUtils"]["Basic"]["QRAuthTimeout"] = "3000";
+            File.WriteAllText(configPath, shorter.ToString());
+            try
+            {
+                Assert.True(ShowsText(EN("ErrorTimeout"), 20, "PROVIDER"));
+            }
+            finally
+            {
+                File.WriteAllText(configPath, config);
                 Env.Phone("alice");
             }
         }

@@ -123,7 +123,10 @@ namespace MFAUtils
             // Centers the logo on the code. A 188-pixel-wide code and a 48-pixel logo give an x of
             // (188 - 48) / 2 = 70; an odd difference rounds down.
             g.DrawImage(bitmap, new Point((qr_bitmap.Width - bitmap.Width) / 2, (qr_bitmap.Height - bitmap.Height) / 2));
+            g.Dispose();
+            bitmap.Dispose();
 
+            QRCodeBox.Image?.Dispose();
             QRCodeBox.Image = qr_bitmap;
         }
 
@@ -148,15 +151,19 @@ namespace MFAUtils
             JObject response = m_server.QRAuth(qrId);
             var response_result = response.Value<int>("rcod");
 
-            // Only rcod 258 closes the window; any other value shows the failure box.
-            if (response_result == 258)
+            // Only rcod 258 closes the window; any other value shows the failure box. This runs on
+            // a worker task, so the window is used from its own thread.
+            this.Invoke((Action)(() =>
             {
-                this.Close();
-            }
-            else
-            {
-                MetroFramework.MetroMessageBox.Show(this, "Auth Failed", "QR Code Notification", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+                if (response_result == 258)
+                {
+                    this.Close();
+                }
+                else
+                {
+                    MetroFramework.MetroMessageBox.Show(this, "Auth Failed", "QR Code Notification", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }));
         }
 
         private void GetCodeOnly_Click(object sender, EventArgs e)
@@ -169,7 +176,7 @@ namespace MFAUtils
         {
             JObject response = m_server.ChkMFAResult(domainUserKey.Text);
 
-            MetroFramework.MetroMessageBox.Show(this, "Auth Result", response.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MetroFramework.MetroMessageBox.Show(this, response.ToString(), "Auth Result", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         protected override void Dispose(bool disposing)

@@ -60,10 +60,13 @@ namespace MFAUtils
 
         public static GServer GetInstance()
         {
-            // Each call opens a new request socket to the local server and replaces the static
-            // one; the returned instance is always the same shared object.
-            socket = new RequestSocket(GuardianLocalServerAddr);
-            log.Info("QRCode Generator is Connected to :" + GuardianLocalServerAddr);
+            // The first call opens the request socket to the local server; the returned instance
+            // is always the same shared object.
+            if (socket == null)
+            {
+                socket = new RequestSocket(GuardianLocalServerAddr);
+                log.Info("QRCode Generator is Connected to :" + GuardianLocalServerAddr);
+            }
             return GServer._server;
         }
         public JObject ReportMFAResult()
@@ -290,6 +293,8 @@ namespace MFAUtils
         /// </summary>
         public JObject AuthUsingGuardianID(string userKey)
         {
+            // Reset first so a result from an earlier attempt is never returned for this one.
+            globalMFAResult = new JObject();
             JObject data = new JObject();
             data["clientKey"] = ClientKey;
             data["userKey"] = userKey.Trim();
@@ -342,8 +347,7 @@ namespace MFAUtils
                 }
                 else
                 {
-                    // No status means the wait ran out, and the TIMEOUT marker is added to
-                    // whatever result is already held.
+                    // No status means the wait ran out: the result holds only the TIMEOUT marker.
                     globalMFAResult["status"] = "TIMEOUT";
                 }
 

@@ -101,11 +101,15 @@ namespace MFAUtils
 
             System.Drawing.Bitmap T = new System.Drawing.Bitmap(B);
 
+            B.Dispose();
+
             B = T.Clone(
 
                new System.Drawing.Rectangle(C.Location.X + Border, C.Location.Y + Title, C.Width, C.Height),
 
                                 T.PixelFormat);
+
+            T.Dispose();
 
             C.BackgroundImage = B;
 

@@ -328,9 +328,12 @@ namespace MFAUtils
             Graphics g = Graphics.FromImage(bitmap);
             // The logo is centred: with a 200 px code and a 60 px logo, it is drawn at (70, 70).
             g.DrawImage(bmp, new Point((bitmap.Width - bmp.Width) / 2, (bitmap.Height - bmp.Height) / 2));
+            g.Dispose();
+            bmp.Dispose();
 
             // The renderer's bitmap is 24 bpp, which Mono's PictureBox draws blank; a copy is 32 bpp.
             this.QRCodeBoxOuter.Image = new Bitmap(bitmap);
+            bitmap.Dispose();
 
         }
 
@@ -340,9 +343,9 @@ namespace MFAUtils
             // In case, perform delete and close QR code form.
             JObject result = m_server.delDirectQR(this.qrId);
 
-            // cToken is only created by the provider flow, so here it is null when the form was
-            // opened with a direct URL.
-            this.cToken.Cancel(); // always cancel the unfinished async task.
+            // cToken is only created by the provider flow; a form opened with a direct URL or with
+            // no argument has no task to cancel.
+            this.cToken?.Cancel(); // always cancel the unfinished async task.
 
             // Set before Close so the FormClosing and FormClosed handlers skip a second delete
             // request.
@@ -354,7 +357,7 @@ namespace MFAUtils
                 this.Close();
             } else
             {
-                cToken.Cancel();
+                cToken?.Cancel();
                 this.Close();
             }
             
@@ -365,8 +368,8 @@ namespace MFAUtils
             JObject result = m_server.QRAuthStomp(qrId);
             this.AuthResData = result;
 
-            // A missing rtCode reads as 0 and is treated as success by the caller.
-            int rtCode = result.Value<int>("rtCode");
+            // A result without rtCode, when nobody scanned before the wait ran out, is the timeout.
+            int rtCode = result.Value<int?>("rtCode") ?? 261;
             return rtCode;
 
         }
@@ -422,9 +425,11 @@ namespace MFAUtils
             Bitmap Bt = new Bitmap(this.Width, this.Height);
             this.DrawToBitmap(Bt, new Rectangle(0, 0, this.Width, this.Height));
             Bitmap img = new Bitmap(Bt);
+            Bt.Dispose();
             // Client coordinates are shifted by the title-bar height and border width, so the
             // cut-out matches where the control sits over the form's background image.
             Bt = img.Clone(new Rectangle(C.Location.X + borderWidth, C.Location.Y + titleHeight, C.Width, C.Height), img.PixelFormat);//this line will clone the part of Image form ur Backgroung and set it as its Background    
+            img.Dispose();
             C.BackgroundImage = Bt; //assigning the cloned image as the Background Image of the label  
             // The copied background is always the dark form image, so the text is forced to white
             // to stay readable.
