@@ -74,14 +74,15 @@ namespace GuardianManager
             AutoLockTime = GetValue("AutoLockTime");
             var resultVal = RegistryUtils.CheckRegValue(RegistryType.CurrentUser, "Control Panel\\Desktop", "ScreenSaverIsSecure");
             var timeVal = RegistryUtils.CheckRegValue(RegistryType.CurrentUser, "Control Panel\\Desktop", "ScreenSaveTimeOut");
+            // The config holds minutes and the registry timeout is in seconds, e.g. 10 becomes
+            // 600. int.Parse throws on a non-numeric value.
+            string timeOut = (int.Parse(AutoLockTime)*60).ToString();
             // Registry is rewritten when ScreenSaverIsSecure or ScreenSaveTimeOut is absent or
             // differs from the config.
-            if (resultVal == null || resultVal.ToString() != AutoLockState || timeVal == null || timeVal.ToString() != (int.Parse(AutoLockTime)*60).ToString())
+            if (resultVal == null || resultVal.ToString() != AutoLockState || timeVal == null || timeVal.ToString() != timeOut)
             {
                 RegistryUtils.SetRegValue(RegistryType.CurrentUser, "Control Panel\\Desktop", "ScreenSaverIsSecure", AutoLockState);
-                // The config holds minutes and the registry timeout is in seconds, e.g. 10 becomes
-                // 600. int.Parse throws on a non-numeric value.
-                RegistryUtils.SetRegValue(RegistryType.CurrentUser, "Control Panel\\Desktop", "ScreenSaveTimeOut", (int.Parse(AutoLockTime)*60).ToString());
+                RegistryUtils.SetRegValue(RegistryType.CurrentUser, "Control Panel\\Desktop", "ScreenSaveTimeOut", timeOut);
                 // Asks Windows to reload per-user settings so the new values take effect without
                 // signing out.
                 RegistryUtils.FlushOrApply();
