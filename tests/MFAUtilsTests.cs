@@ -73,7 +73,10 @@ namespace Tests
                 {
                     // it ended by itself meanwhile
                 }
+                // Reaped before the next test starts a screen on the same display: a screen not yet
+                // reaped still holds the display's lock, and the new one would end at once.
                 screen.Kill();
+                screen.WaitForExit();
             }
         }
 
