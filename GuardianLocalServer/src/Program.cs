@@ -58,7 +58,7 @@ namespace GuardianLocalServer
                 case "ERROR":
                     config.AddRule(LogLevel.Error, LogLevel.Fatal, logfile);
                     break;
-                // Any unrecognised level, including WARN, logs only fatal messages.
+                // Any unrecognised level logs only fatal messages.
                 default:
                     config.AddRule(LogLevel.Fatal, LogLevel.Fatal, logfile);
                     break;

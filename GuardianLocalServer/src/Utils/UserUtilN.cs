@@ -53,13 +53,13 @@ namespace GuardianLocalServer.Utils
         {
             ds_old = UserUtil.GetDatabase();
             if (ds_old == null) return;
-            foreach (var AccTable in ds_old.Account)
+            foreach (var oldRow in ds_old.Account)
             {
-                string domain = AccTable["Domain"].ToString();
-                string userId = AccTable["UserID"].ToString();
-                string display_name = AccTable["DisplayName"].ToString();
-                string guardianId = AccTable["GuardianID"].ToString();
-                string token = AccTable["Token"].ToString();
+                string domain = oldRow["Domain"].ToString();
+                string userId = oldRow["UserID"].ToString();
+                string display_name = oldRow["DisplayName"].ToString();
+                string guardianId = oldRow["GuardianID"].ToString();
+                string token = oldRow["Token"].ToString();
 
                 GuardianDSNN.TB_GuardianIdRow gidrow = ds.TB_GuardianId.FindByGuardianID(guardianId.ToUpper());
                 if (gidrow == null)
@@ -128,12 +128,11 @@ namespace GuardianLocalServer.Utils
             GuardianDSNN.TB_GuardianAccRow accRow = ds.TB_GuardianAcc.FindByFK_GuardianIDFK_DomainFK_UserID(guardianId.ToUpper(), domain, userId);
             if (accRow != null)
             {
-                BaseResult br = new BaseResult
+                return new BaseResult
                 {
                     rcod = ErrorCode.ACCOUNT_DUPLICATE,
                     data = null
                 };
-                return br;
 
             }
 
@@ -161,22 +160,19 @@ namespace GuardianLocalServer.Utils
                 LoggingUtils.DebugOnBoth(@"User Added", LoggingUtils.LogLevel.INFO);
                 LoggingUtils.DebugOnBoth("User added:\nDomain: " + domain + " User Id : " + userId + " Display Name : " + displayName + " Guardian Id " + guardianId, LoggingUtils.LogLevel.DEBUG);
 
-                BaseResult br = new BaseResult
+                return new BaseResult
                 {
                     rcod = ErrorCode.SUCCESS,
                     data = null
                 };
-                
-                return br;
 
             } else
             {
-                BaseResult br = new BaseResult
+                return new BaseResult
                 {
                     rcod = ErrorCode.ACCOUNT_ADD_FAILED,
                     data = null
                 };
-                return br;
             }
         }
 
@@ -215,22 +211,20 @@ namespace GuardianLocalServer.Utils
                 LoggingUtils.DebugOnBoth(@"User deleted" + userId, LoggingUtils.LogLevel.INFO);
                 LoggingUtils.DebugOnBoth("User deleted on:\n Domain: " + domain + " User Id : " + userId, LoggingUtils.LogLevel.DEBUG);
 
-                BaseResult br = new BaseResult
+                return new BaseResult
                 {
                     rcod = ErrorCode.SUCCESS,
                     data = null
                 };
-                return br;
             } else
             {
                 LoggingUtils.DebugOnBoth(@"Failed to delete user", LoggingUtils.LogLevel.ERROR);
 
-                BaseResult br = new BaseResult
+                return new BaseResult
                 {
                     rcod = ErrorCode.InvalidRequestData,
                     data = null
                 };
-                return br;
             }
         }
 
@@ -257,24 +251,21 @@ namespace GuardianLocalServer.Utils
 
                 Server.MustChangePwdUsingManager = false;
 
-                BaseResult br = new BaseResult
+                return new BaseResult
                 {
                     rcod = ErrorCode.SUCCESS,
                     data = null
                 };
 
-                return br;
-
             } else
             {
                 LoggingUtils.DebugOnBoth(@"Failed to edit user", LoggingUtils.LogLevel.ERROR);
 
-                BaseResult br = new BaseResult
+                return new BaseResult
                 {
                     rcod = ErrorCode.InvalidRequestData,
                     data = null
                 };
-                return br;
             }
         }
 
@@ -293,7 +284,7 @@ namespace GuardianLocalServer.Utils
                 JA.Add(jo);
             }
             JObject resultData = new JObject();
-            resultData.Add("guardianId", JArray.FromObject(JA));
+            resultData.Add("guardianId", JA);
             resultData["remmeberUser"] = JObject.Parse(@"{""name"":""" + Server.last_signed_username + @"""}");
             return resultData;
         }
@@ -323,7 +314,7 @@ namespace GuardianLocalServer.Utils
                     JA.Add(tmp);
                 }
 
-                jo = new JObject { { "users", JArray.FromObject(JA) } };
+                jo = new JObject { { "users", JA } };
             }
             else
             {
@@ -340,7 +331,7 @@ namespace GuardianLocalServer.Utils
                     JA.Add(tmp);
                 }
 
-                jo = new JObject { { "users", JArray.FromObject(JA) } };
+                jo = new JObject { { "users", JA } };
             }
 
             return jo;
@@ -368,7 +359,7 @@ namespace GuardianLocalServer.Utils
             }
 
 
-            jo = new JObject { { "users", JArray.FromObject(JA) } };
+            jo = new JObject { { "users", JA } };
 
             return jo;
         }
@@ -402,12 +393,11 @@ namespace GuardianLocalServer.Utils
 
                 TellUpdateChecker(data, reqSocket);
 
-                BaseResult br = new BaseResult
+                return new BaseResult
                 {
                     rcod = ErrorCode.InvalidRequestData,
                     data = null
                 };
-                return br;
             }
 
             user = VerifyUser(authenticationType, domain, userId, password);
@@ -429,13 +419,11 @@ namespace GuardianLocalServer.Utils
                     LoggingUtils.DebugOnBoth("User added:\nDomain: " + domain + " User Id: " + userId + " Display Name: " + displayName + " Guardian Id " + guardianId, LoggingUtils.LogLevel.DEBUG);
 
                     Server.MustChangePwdUsingManager = false;
-                    BaseResult br = new BaseResult
+                    return new BaseResult
                     {
                         rcod = ErrorCode.SUCCESS,
                         data = req
                     };
-
-                    return br;
 
                 }
                 else
@@ -450,12 +438,11 @@ namespace GuardianLocalServer.Utils
 
                     LoggingUtils.DebugOnBoth(@"Failed to update the user", LoggingUtils.LogLevel.ERROR);
 
-                    BaseResult br = new BaseResult
+                    return new BaseResult
                     {
                         rcod = ErrorCode.InvalidRequestData,
                         data = null
                     };
-                    return br;
                 }
             }
             else
@@ -468,12 +455,11 @@ namespace GuardianLocalServer.Utils
 
                 TellUpdateChecker(data ,reqSocket);
 
-                BaseResult br = new BaseResult
+                return new BaseResult
                 {
                     rcod = ErrorCode.InvalidRequestData,
                     data = null
                 };
-                return br;
             }
 
         }

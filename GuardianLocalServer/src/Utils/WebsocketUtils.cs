@@ -34,8 +34,8 @@ namespace GuardianLocalServer.Utils
             JObject finalObj = new JObject();
 
             // Deadline: a SOCKET_TIMEOUT of 60000 started at 10:00:00 gives 10:01:00.
-            DateTime dt = DateTime.Now;
-            dt = dt.AddMilliseconds(SOCKET_TIMEOUT);
+            DateTime deadline = DateTime.Now;
+            deadline = deadline.AddMilliseconds(SOCKET_TIMEOUT);
 
             log.Debug("Websocket URL: " + finalUrl); 
 
@@ -58,7 +58,7 @@ namespace GuardianLocalServer.Utils
                     dataEndIndex += 1;
                     if (dataStartIndex >= 0)
                     {
-                        msgObject = JObject.Parse(e.Data.Substring(dataStartIndex, (dataEndIndex - dataStartIndex)).ToString());
+                        msgObject = JObject.Parse(e.Data.Substring(dataStartIndex, (dataEndIndex - dataStartIndex)));
 
                         // Status is compared case-insensitively. A body without "status" throws
                         // inside the handler.
@@ -108,7 +108,7 @@ namespace GuardianLocalServer.Utils
                     }
                     else
                     {
-                        if (DateTime.Now >= dt)
+                        if (DateTime.Now >= deadline)
                         {
                             ws.Close(CloseStatusCode.Normal, "Authentication Is Finished");
                             break;
@@ -128,10 +128,7 @@ namespace GuardianLocalServer.Utils
         /// </summary>
         public static JObject sockJsWs(string finalUrl, int SOCKET_TIMEOUT, string clientKey)
         {
-            var task = QRWebsocket(finalUrl, "", SOCKET_TIMEOUT, clientKey);
-            JObject uKey = task.Result;
-
-            return uKey;
+            return QRWebsocket(finalUrl, "", SOCKET_TIMEOUT, clientKey).Result;
         }
 
         /// <summary>
@@ -140,7 +137,7 @@ namespace GuardianLocalServer.Utils
         /// </summary>
         private static async Task<JObject> QRWebsocket(string wsUrl, string qrId, int QR_CODE_TIMEOUT, string clientKey)
         {
-            JObject finalArray = new JObject();
+            JObject finalObj = new JObject();
             IClient sockJs = null;
             try
             {
@@ -176,33 +173,33 @@ namespace GuardianLocalServer.Utils
                         {
                             Console.WriteLine("****************** Main: Message: " + msg);
 
-                            JObject jsonString = JObject.Parse(msg);
+                            JObject msgObject = JObject.Parse(msg);
                             log.Debug(msg);
 
                             // REQUESTAUTH supplies userKey. It is stored with clientKey and qrId
                             // so the DELETE after a final status carries them.
-                            if (jsonString["status"].ToString().ToUpper() == "REQUESTAUTH")
+                            if (msgObject["status"].ToString().ToUpper() == "REQUESTAUTH")
                             {
                                 userKeyObj["clientKey"] = clientKey;
-                                userKeyObj["userKey"] = jsonString["userKey"].ToString();
+                                userKeyObj["userKey"] = msgObject["userKey"].ToString();
                                 userKeyObj["qrId"] = qrId;
                             }
                             else
                             {
-                                if (jsonString["status"].ToString().ToUpper() == "AUTHCOMPLETED")
+                                if (msgObject["status"].ToString().ToUpper() == "AUTHCOMPLETED")
                                 {
                                     // Only the first final status is kept.
-                                    if (finalArray.Count == 0)
-                                        finalArray = JObject.Parse(msg);
+                                    if (finalObj.Count == 0)
+                                        finalObj = JObject.Parse(msg);
                                     HttpUtils.DeleteGuardian("api/v3/auth", userKeyObj);
                                     // Completion relies on the Disconnected handler, which is the
                                     // only place that sets tcs to true.
                                     await sockJs.Disconnect();
                                 }
-                                else if (jsonString["status"].ToString().ToUpper() == "AUTHFAILED" || jsonString["status"].ToString().ToUpper() == "AUTHCANCELED" || jsonString["status"].ToString().ToUpper() == "REQUESTCANCEL")
+                                else if (msgObject["status"].ToString().ToUpper() == "AUTHFAILED" || msgObject["status"].ToString().ToUpper() == "AUTHCANCELED" || msgObject["status"].ToString().ToUpper() == "REQUESTCANCEL")
                                 {
-                                    if (finalArray.Count == 0)
-                                        finalArray = JObject.Parse(msg);
+                                    if (finalObj.Count == 0)
+                                        finalObj = JObject.Parse(msg);
                                     HttpUtils.DeleteGuardian("api/v3/auth", userKeyObj);
                                     await sockJs.Disconnect();
                                 }
@@ -261,9 +258,9 @@ namespace GuardianLocalServer.Utils
                 sockJs?.Dispose();
                 // Overwrites any status already stored. With nothing received, the result is
                 // {"status":"TIMEOUT"}.
-                finalArray["status"] = "TIMEOUT";
+                finalObj["status"] = "TIMEOUT";
 
-                return finalArray;
+                return finalObj;
             }
             catch (Exception ex)
             {
@@ -271,7 +268,7 @@ namespace GuardianLocalServer.Utils
                 log.Error(ex.StackTrace);
                 throw;
             }
-            return finalArray;
+            return finalObj;
         }
     }
 }

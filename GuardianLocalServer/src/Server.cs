@@ -29,7 +29,7 @@ namespace GuardianLocalServer
         public static bool StillCheckingPwd { get; set; }
 
         //for websocket Server URI
-        static String GuardianWbscoket;
+        static String GuardianWebsocket;
 
         static String LocalServerAddress;
 
@@ -65,11 +65,11 @@ namespace GuardianLocalServer
             reqSocket.Options.Correlate = true;
 
             if (GuardianHost.Contains ("https")) {
-                GuardianWbscoket = GuardianHost.Replace ("https", "wss");
+                GuardianWebsocket = GuardianHost.Replace ("https", "wss");
             } else if (GuardianHost.Contains ("http")) {
-                GuardianWbscoket = GuardianHost.Replace ("http", "ws");
+                GuardianWebsocket = GuardianHost.Replace ("http", "ws");
             } else {
-                GuardianWbscoket = "ws://" + GuardianHost;
+                GuardianWebsocket = "ws://" + GuardianHost;
             }
 
             UserUtilN.InitAndSyncDB (DSPath);
@@ -129,8 +129,8 @@ namespace GuardianLocalServer
         {
 
             String api_path = "api/v3/qr/generate";
-            String urlParameters = $"{api_path}" + "?clientKey=" + $"{ClientKey}";
-            urlParameters = urlParameters + "&authPlatform=" + $"{AuthPlatform}";
+            String urlParameters = api_path + "?clientKey=" + ClientKey;
+            urlParameters = urlParameters + "&authPlatform=" + AuthPlatform;
             System.Console.WriteLine("Generate QR URL:" + api_path + "?authPlatform=" + AuthPlatform);
             JObject generatedQR = HttpUtils.GetGuardian($"{GuardianHost}/{urlParameters}");
 
@@ -146,7 +146,7 @@ namespace GuardianLocalServer
             String WsPath = "?qrId=";
             WsPath += WebUtility.UrlEncode(req["qrId"].ToString());
 
-            String Url = $"{GuardianWbscoket}{"/ws/v3/app/qr/websocket"}";
+            String Url = $"{GuardianWebsocket}/ws/v3/app/qr/websocket";
             Url += WsPath;
 
             try
@@ -166,7 +166,7 @@ namespace GuardianLocalServer
                     param += WebUtility.UrlEncode(event_data["channelKey"].ToString());
                     
 
-                    JObject authResult = HttpUtils.GetGuardian($"{GuardianHost}{"/api/v3/auth"}{param}");
+                    JObject authResult = HttpUtils.GetGuardian($"{GuardianHost}/api/v3/auth{param}");
 
                     LoggingUtils.DebugLogOnly("Received Authentication Token: \n" + authResult.ToString(), LoggingUtils.LogLevel.DEBUG);
                     globalMFAResult = authResult;
@@ -234,7 +234,7 @@ namespace GuardianLocalServer
             param += "&channelKey=";
             param += WebUtility.UrlEncode(channelKey);
 
-            JObject authResult = HttpUtils.GetGuardian($"{GuardianHost}{"/api/v3/auth"}{param}");
+            JObject authResult = HttpUtils.GetGuardian($"{GuardianHost}/api/v3/auth{param}");
             switch (int.Parse(authResult["rtCode"].ToString())) {
                 case 0:
                     return new BaseResult { rcod = ErrorCode.AUTH_SUCCESS, data = authResult };
@@ -310,7 +310,7 @@ namespace GuardianLocalServer
                 {
                     LoggingUtils.DebugOnBoth("MFA inside the IF and the value is:" + globalMFAResult.ToString(), LoggingUtils.LogLevel.DEBUG);
 
-                    if (globalMFAResult["userKey"].ToString().ToUpper() == guardianId.ToString().ToUpper())
+                    if (globalMFAResult["userKey"].ToString().ToUpper() == guardianId.ToUpper())
                     {
                         TB_AccountRow accountRow = UserUtilN.GetAccountRow(domain, userId);
 
@@ -384,7 +384,7 @@ namespace GuardianLocalServer
                 param += "&userKey=";
                 param += WebUtility.UrlEncode(guardianIDs[0].ToString());
 
-                String Url = $"{GuardianWbscoket}{"/ws/v3/app/websocket"}";
+                String Url = $"{GuardianWebsocket}/ws/v3/app/websocket";
                 Url += param;
 
                 JObject websocketData = WebsocketUtils.StompWS(Url,SOCKET_TIMEOUT);
@@ -392,7 +392,7 @@ namespace GuardianLocalServer
                 {
 
                     //find auth token
-                    JObject authResult = HttpUtils.GetGuardian($"{GuardianHost}{"/api/v3/auth"}{param}");
+                    JObject authResult = HttpUtils.GetGuardian($"{GuardianHost}/api/v3/auth{param}");
                     LoggingUtils.DebugLogOnly("Received Authentication Token: \n" + authResult.ToString(), LoggingUtils.LogLevel.DEBUG);
                     switch (websocketData["status"].ToString().ToUpper())
                     {
@@ -481,7 +481,7 @@ namespace GuardianLocalServer
             param += "&userKey=";
             param += guardianId;
 
-            String Url = $"{GuardianWbscoket}{"/ws/v3/app/websocket"}";
+            String Url = $"{GuardianWebsocket}/ws/v3/app/websocket";
             Url += param;
 
             JObject websocketData = WebsocketUtils.StompWS(Url, SOCKET_TIMEOUT);
@@ -493,7 +493,7 @@ namespace GuardianLocalServer
             if (websocketData.HasValues)
             {
                 //find auth token
-                JObject authResult = HttpUtils.GetGuardian($"{GuardianHost}{"/api/v3/auth"}{param}");
+                JObject authResult = HttpUtils.GetGuardian($"{GuardianHost}/api/v3/auth{param}");
                 LoggingUtils.DebugLogOnly("Received Authentication Token: \n" + authResult.ToString(), LoggingUtils.LogLevel.DEBUG);
                 switch (websocketData["status"].ToString().ToUpper()) {
                     case "AUTHCOMPLETED":
@@ -568,7 +568,7 @@ namespace GuardianLocalServer
             param += "&userKey=";
             param += WebUtility.UrlEncode(req["guardianId"].ToString());
 
-            String Url = $"{GuardianWbscoket}{"/ws/v3/app/websocket"}";
+            String Url = $"{GuardianWebsocket}/ws/v3/app/websocket";
             Url += param;
 
             JObject websocketData = WebsocketUtils.StompWS(Url, SOCKET_TIMEOUT);
@@ -580,7 +580,7 @@ namespace GuardianLocalServer
             if (websocketData.HasValues)
             {
                 //find auth token
-                JObject authResult = HttpUtils.GetGuardian($"{GuardianHost}{"/api/v3/auth"}{param}");
+                JObject authResult = HttpUtils.GetGuardian($"{GuardianHost}/api/v3/auth{param}");
                 LoggingUtils.DebugLogOnly("Received Authentication Token: \n" + authResult.ToString(), LoggingUtils.LogLevel.ERROR);
 
                 switch (websocketData["status"].ToString().ToUpper()) {
@@ -588,7 +588,7 @@ namespace GuardianLocalServer
                         {
                             if (authResult["rtCode"].ToString() == "0")
                             {
-                                if (rememberMe.ToString().ToUpper() == "TRUE")
+                                if (rememberMe.ToUpper() == "TRUE")
                                 {
                                     last_signed_username = guardianId;
                                 }

@@ -52,13 +52,13 @@ namespace GuardianLocalServer.Utils
                         if(jo["data"]["users"] != null)
                         {
                             JArray JA = new JArray();
-                            foreach (JToken users in jo["data"]["users"])
+                            foreach (JToken user in jo["data"]["users"])
                             {
                                 JObject tmp = new JObject
                                 {
-                                    { "Domain", users["Domain"] },
-                                    { "UserID", users["UserID"] },
-                                    { "DisplayName", users["DisplayName"] },
+                                    { "Domain", user["Domain"] },
+                                    { "UserID", user["UserID"] },
+                                    { "DisplayName", user["DisplayName"] },
                                 };
                                 JA.Add(tmp);
                             }
