@@ -106,8 +106,7 @@ namespace GuardianManager
 
         private JObject GetUserDetail()
         {
-            JObject result = server.GetUserDetail(this.selectedUserKey);
-            return result;
+            return server.GetUserDetail(this.selectedUserKey);
         }
 
         #endregion
@@ -340,7 +339,7 @@ namespace GuardianManager
                     // Bind
                     //=========
                     this.dataSet.AuthHistory.Rows[i].ItemArray =
-                        new object[] { (totalElem - ((pageIndex - 1) * 4 + i)).ToString(), jo["regDt"].ToString(), jo["status"].ToString(), jo["content"].ToString(), jo["connectIp"].ToString(), jo["clientName"].ToString() };
+                        new object[] { (totalElem - ((pageIndex - 1) * this.listPageSize + i)).ToString(), jo["regDt"].ToString(), jo["status"].ToString(), jo["content"].ToString(), jo["connectIp"].ToString(), jo["clientName"].ToString() };
                 }
             }
         }
@@ -409,7 +408,7 @@ namespace GuardianManager
                     // Bind
                     //=========
                     this.dataSet.EventManager.Rows[i].ItemArray =
-                        new object[] { (totalElem - ((pageIndex - 1) * 4 + i)).ToString(), jo["category"].ToString(), jo["type"].ToString(), jo["comment"].ToString(), jo["regDt"].ToString() };
+                        new object[] { (totalElem - ((pageIndex - 1) * this.listPageSize + i)).ToString(), jo["category"].ToString(), jo["type"].ToString(), jo["comment"].ToString(), jo["regDt"].ToString() };
                 }
             }
         }

@@ -96,10 +96,10 @@ namespace GuardianManager
         /// </summary>
         private Task TaskCheckUpdate()
         {
-            bool isUpdated = server.CheckUpdate();
+            bool isUpdateAvailable = server.CheckUpdate();
             // A true result from server.CheckUpdate means a newer version exists, so the installed
             // one is not the latest.
-            if (isUpdated) //최신버전 아님
+            if (isUpdateAvailable) //최신버전 아님
             {
                 isLatestVersion = false;
             }
@@ -112,12 +112,12 @@ namespace GuardianManager
             {
                 if (languageSelected == "KOREAN")
                 {
-                    if (isUpdated) updateStatusLabel.Invoke((Action)(() => updateStatusLabel.Text = SettingsKR.VersionUpdateAvailable));
+                    if (isUpdateAvailable) updateStatusLabel.Invoke((Action)(() => updateStatusLabel.Text = SettingsKR.VersionUpdateAvailable));
                     else updateStatusLabel.Invoke((Action)(() => updateStatusLabel.Text = SettingsKR.VersionLatest));
                 }
                 else //defaut:ENGLISH
                 {
-                    if (isUpdated) updateStatusLabel.Invoke((Action)(() => updateStatusLabel.Text = SettingsEN.VersionUpdateAvailable));
+                    if (isUpdateAvailable) updateStatusLabel.Invoke((Action)(() => updateStatusLabel.Text = SettingsEN.VersionUpdateAvailable));
                     else updateStatusLabel.Invoke((Action)(() => updateStatusLabel.Text = SettingsEN.VersionLatest));
                 }
             }
@@ -125,12 +125,12 @@ namespace GuardianManager
             {
                 if (languageSelected == "KOREAN")
                 {
-                    if (isUpdated) updateStatusLabel.Text = SettingsKR.VersionUpdateAvailable;
+                    if (isUpdateAvailable) updateStatusLabel.Text = SettingsKR.VersionUpdateAvailable;
                     else updateStatusLabel.Text = SettingsKR.VersionLatest;
                 }
                 else //defaut:ENGLISH
                 {
-                    if (isUpdated) updateStatusLabel.Text = SettingsEN.VersionUpdateAvailable;
+                    if (isUpdateAvailable) updateStatusLabel.Text = SettingsEN.VersionUpdateAvailable;
                     else updateStatusLabel.Text = SettingsEN.VersionLatest;
                 }
             }

@@ -30,7 +30,7 @@ namespace GuardianManager
             // client-relative but DrawToBitmap captures the whole window including border and
             // title bar.
             int titleHeight = screenRectangle.Top - f.Top;
-            int screenWidth = screenRectangle.Left - f.Left;
+            int borderWidth = screenRectangle.Left - f.Left;
 
             Bitmap bmp = new Bitmap(f.Width, f.Height);
             f.DrawToBitmap(bmp, new Rectangle(0, 0, f.Width, f.Height));
@@ -40,7 +40,7 @@ namespace GuardianManager
 
             // Clone throws if the control rectangle reaches past the form bitmap, so the control
             // must lie fully inside the form.
-            bmp = image.Clone(new Rectangle(C.Location.X + screenWidth, C.Location.Y + titleHeight, C.Width, C.Height),
+            bmp = image.Clone(new Rectangle(C.Location.X + borderWidth, C.Location.Y + titleHeight, C.Width, C.Height),
                 image.PixelFormat);
             image.Dispose();
 
@@ -102,7 +102,7 @@ namespace GuardianManager
             {
                 if(currentPage == 2)
                 {
-                    endIndex = 5;
+                    endIndex = maxPagesToShow;
                 } else
                 {
                     // Keeps two pages after the current one, e.g. page 7 gives endIndex 9.

@@ -17,7 +17,7 @@ namespace GuardianManager
             {
                 // TickCount is in milliseconds and is used to split one overall timeout across the
                 // stop and start waits.
-                int millisec1 = Environment.TickCount;
+                int startTicks = Environment.TickCount;
                 TimeSpan timeout = TimeSpan.FromMilliseconds(timeoutMilliseconds);
 
                 // WaitForStatus throws System.ServiceProcess.TimeoutException if the state is not
@@ -30,11 +30,11 @@ namespace GuardianManager
                 }
 
                 // count the rest of the timeout
-                int millisec2 = Environment.TickCount;
+                int stoppedTicks = Environment.TickCount;
                 // Remaining budget, e.g. 10000 ms total with 3000 ms spent stopping leaves 7000 ms
                 // to start. If stopping used the whole budget this goes negative, and
                 // TimeSpan.FromMilliseconds accepts a negative value.
-                timeout = TimeSpan.FromMilliseconds(timeoutMilliseconds - (millisec2 - millisec1));
+                timeout = TimeSpan.FromMilliseconds(timeoutMilliseconds - (stoppedTicks - startTicks));
 
                 service.Start();
                 service.WaitForStatus(ServiceControllerStatus.Running, timeout);

@@ -17,7 +17,7 @@ namespace GuardianManager
     private JObject configObj;
     private IContainer components = null;
     private TextBox InputAddress;
-    private MetroButton metroButton1;
+    private MetroButton changeButton;
     private Label TitleLabel;
 
     public ChangeServer()
@@ -58,7 +58,7 @@ namespace GuardianManager
     private void InitializeComponent()
     {
       this.InputAddress = new System.Windows.Forms.TextBox();
-      this.metroButton1 = new MetroFramework.Controls.MetroButton();
+      this.changeButton = new MetroFramework.Controls.MetroButton();
       this.TitleLabel = new System.Windows.Forms.Label();
       this.SuspendLayout();
       // 
@@ -70,15 +70,15 @@ namespace GuardianManager
       this.InputAddress.TabIndex = 0;
       this.InputAddress.Text = "https://";
       // 
-      // metroButton1
+      // changeButton
       // 
-      this.metroButton1.Location = new System.Drawing.Point(62, 58);
-      this.metroButton1.Name = "metroButton1";
-      this.metroButton1.Size = new System.Drawing.Size(75, 23);
-      this.metroButton1.TabIndex = 1;
-      this.metroButton1.Text = "Restart";
-      this.metroButton1.UseSelectable = true;
-      this.metroButton1.Click += new System.EventHandler(this.changeButton_Click);
+      this.changeButton.Location = new System.Drawing.Point(62, 58);
+      this.changeButton.Name = "changeButton";
+      this.changeButton.Size = new System.Drawing.Size(75, 23);
+      this.changeButton.TabIndex = 1;
+      this.changeButton.Text = "Restart";
+      this.changeButton.UseSelectable = true;
+      this.changeButton.Click += new System.EventHandler(this.changeButton_Click);
       // 
       // TitleLabel
       // 
@@ -95,7 +95,7 @@ namespace GuardianManager
       this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
       this.ClientSize = new System.Drawing.Size(211, 93);
       this.Controls.Add(this.TitleLabel);
-      this.Controls.Add(this.metroButton1);
+      this.Controls.Add(this.changeButton);
       this.Controls.Add(this.InputAddress);
       this.Name = "ChangeServer";
       this.Text = "Change Server";

@@ -386,8 +386,8 @@ namespace GuardianManager
                 {
                     // The channel key from the first reply is required by the confirmation
                     // request. This is the step that waits for approval on the server side.
-                    string pk = data["data"]["data"]["channelKey"].ToString();
-                    JObject res = server.chkLogin(guardianId, pk, rmbMeChkBox.Checked);
+                    string channelKey = data["data"]["data"]["channelKey"].ToString();
+                    JObject res = server.chkLogin(guardianId, channelKey, rmbMeChkBox.Checked);
                     return res.Value<int>("rcod").ToString();
                 }
                 else

@@ -72,14 +72,14 @@ namespace GuardianManager
         {
             AutoLockState = GetValue("AutoLock");
             AutoLockTime = GetValue("AutoLockTime");
-            var resultVal = RegistryUtils.CheckRegValue(RegistryType.CurrentUser, "Control Panel\\Desktop", "ScreenSaverIsSecure");
+            var secureVal = RegistryUtils.CheckRegValue(RegistryType.CurrentUser, "Control Panel\\Desktop", "ScreenSaverIsSecure");
             var timeVal = RegistryUtils.CheckRegValue(RegistryType.CurrentUser, "Control Panel\\Desktop", "ScreenSaveTimeOut");
             // The config holds minutes and the registry timeout is in seconds, e.g. 10 becomes
             // 600. int.Parse throws on a non-numeric value.
             string timeOut = (int.Parse(AutoLockTime)*60).ToString();
             // Registry is rewritten when ScreenSaverIsSecure or ScreenSaveTimeOut is absent or
             // differs from the config.
-            if (resultVal == null || resultVal.ToString() != AutoLockState || timeVal == null || timeVal.ToString() != timeOut)
+            if (secureVal == null || secureVal.ToString() != AutoLockState || timeVal == null || timeVal.ToString() != timeOut)
             {
                 RegistryUtils.SetRegValue(RegistryType.CurrentUser, "Control Panel\\Desktop", "ScreenSaverIsSecure", AutoLockState);
                 RegistryUtils.SetRegValue(RegistryType.CurrentUser, "Control Panel\\Desktop", "ScreenSaveTimeOut", timeOut);

@@ -26,10 +26,10 @@ namespace GuardianManager
 
         bool isEdit = false;
         GServer server = GServer.GetInstance();
-        public frmAdd(string args)
+        public frmAdd(string language)
         {
             InitializeComponent();
-            LanguageSelected = args;
+            LanguageSelected = language;
             Icon = Properties.Resources.new_icon;
             Initialize();
             syncLanguage();
@@ -41,10 +41,10 @@ namespace GuardianManager
             btnAdd_new.FlatAppearance.BorderSize = 0;
 
         }
-        public frmAdd(string domain, string userId, string args)
+        public frmAdd(string domain, string userId, string language)
         {
             InitializeComponent();
-            LanguageSelected = args;
+            LanguageSelected = language;
             syncLanguageEdit();
             Initialize();
             isEdit = true;
@@ -198,24 +198,23 @@ namespace GuardianManager
             psLoading.Visible = true;
 
             string domain = this.cbDomain.Text.Split('(')[0].TrimEnd();
-            string tempUserId = "";
+            string userId = "";
             if (isEdit)
             {
-                tempUserId = this.tbUser.Text.Trim();
+                userId = this.tbUser.Text.Trim();
             }
             else
             {
-                if (this.cbUserName.Text.ToString() != "")
+                if (this.cbUserName.Text != "")
                 {
-                    tempUserId = this.cbUserName.Text.ToString().Trim();
+                    userId = this.cbUserName.Text.Trim();
                 }
                 else
                 {
-                    tempUserId = this.cbUserName.SelectedItem?.ToString().Trim() ?? "";
+                    userId = this.cbUserName.SelectedItem?.ToString().Trim() ?? "";
                 }
             }
 
-            string userId = tempUserId;
             string password = this.tbPassword.Text;
 
             if (domain.Length == 0)
