@@ -141,7 +141,6 @@ namespace GuardianUpdateChecker
 
                     }
                     openGuardianManager = true;
-                    res = null;
 
                 }
                 catch (Exception e)
@@ -190,7 +189,6 @@ namespace GuardianUpdateChecker
                             openGuardianManager = true;
                         }
                     }
-                    res = null;
 
                 }
                 catch(Exception e)
@@ -237,7 +235,6 @@ namespace GuardianUpdateChecker
                         // the manager.
                         openGuardianManager = false;
                     }
-                    someprocess = null;
                 }
                 catch (Exception e)
                 {
@@ -297,8 +294,7 @@ namespace GuardianUpdateChecker
                                             updatedVersion = new Version(_reader.Value);
                                             break;
                                         case "url":
-                                            // downloadLink is read from the feed but not used
-                                            // anywhere in the shown code.
+                                            // downloadLink is read from the feed but not used.
                                             downloadLink = _reader.Value;
                                             break;
                                     }
@@ -307,8 +303,6 @@ namespace GuardianUpdateChecker
                         }
                     }
 
-                    xmlURL = null;
-                    currentNode = null;
 
                 }
                 catch (Exception e)
@@ -350,10 +344,6 @@ namespace GuardianUpdateChecker
                 ct.ThrowIfCancellationRequested();
                 await Task.Delay(this.checkTimeGap, ct);
 
-                updatedVersion = null;
-                _reader = null;
-                downloadLink = null;
-                applicationVersion = null;
             }
         }
 

@@ -65,8 +65,7 @@ namespace GuardianUpdateChecker
 
             if(msg["rcod"].Value<int>() == 0)
             {
-                JObject js = msg["data"].Value<JObject>();
-                return js;
+                return msg["data"].Value<JObject>();
             }
             else 
             {
@@ -84,8 +83,7 @@ namespace GuardianUpdateChecker
 
             if (msg["rcod"].Value<int>() == 0)
             {
-                JObject js = msg["data"].Value<JObject>();
-                return js;
+                return msg["data"].Value<JObject>();
             }
             else
             {
