@@ -47,30 +47,30 @@ namespace GuardianUpdater
         {
             var AppBaseDir = Path.GetDirectoryName(Application.ExecutablePath);
             string url = IISAddress;
-            string url1 = url + RemoteFolder;
+            string zipUrl = url + RemoteFolder;
             string fileName = tempNewVersion + ".zip";
             string targetDir = UpdaterDir;
             if (!Directory.Exists(targetDir))
                 Directory.CreateDirectory(targetDir);
 
-            var FullName = Path.Combine(UpdaterDir, fileName);
+            var zipPath = Path.Combine(UpdaterDir, fileName);
             try
             {
-                if (Directory.Exists(FullName))
-                    Directory.Delete(FullName);
+                if (Directory.Exists(zipPath))
+                    Directory.Delete(zipPath);
 
                 using WebClient wc = new WebClient();
                 wc.Headers.Add("User-Agent", "Mozilla/5.0 (Windows NT 6.1; Win64; x64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/46.0.2490.33 Safari/537.36");
-                url1 = url1 + fileName;
-                wc.DownloadFile(url1, FullName);
+                zipUrl = zipUrl + fileName;
+                wc.DownloadFile(zipUrl, zipPath);
 
-                var url11 = url + "/" + "uninstbat.txt";
-                var Fulluninst = AppBaseDir + "\\uninst.bat";
-                wc.DownloadFile(url11, Fulluninst);
+                var uninstUrl = url + "/" + "uninstbat.txt";
+                var uninstPath = AppBaseDir + "\\uninst.bat";
+                wc.DownloadFile(uninstUrl, uninstPath);
             }
             catch (Exception e)
             {
-                log.Error("url: " + url1);
+                log.Error("url: " + zipUrl);
                 log.Error("url: " + url+"/"+"uninstbat.txt");
                 log.Error("Download Error: "+e.Message);
                 log.Error(e.StackTrace);
@@ -98,8 +98,8 @@ namespace GuardianUpdater
             {
                 foreach (string file in fileList)
                 {
-                    string[] folder = file.Split('\\', '/');
-                    string destFileName = targetDir + @"\" + folder[folder.Length - 1];
+                    string[] pathParts = file.Split('\\', '/');
+                    string destFileName = targetDir + @"\" + pathParts[pathParts.Length - 1];
 
                     log.Debug("target Delete: "+ destFileName);
                     File.Delete(destFileName);
@@ -118,9 +118,9 @@ namespace GuardianUpdater
             {
                 foreach (string file in fileList)
                 {
-                    string[] folder = file.Split('\\', '/');
-                    string destFileName = targetDir + @"\" + folder[folder.Length - 1];
-                    string srcFileName = Path.GetDirectoryName(Application.ExecutablePath) + @"\" + folder[folder.Length - 1];
+                    string[] pathParts = file.Split('\\', '/');
+                    string destFileName = targetDir + @"\" + pathParts[pathParts.Length - 1];
+                    string srcFileName = Path.GetDirectoryName(Application.ExecutablePath) + @"\" + pathParts[pathParts.Length - 1];
 
                     log.Debug("src File: " + srcFileName);
                     log.Debug("dest File: " + destFileName);
@@ -150,12 +150,12 @@ namespace GuardianUpdater
 
         public void deleteTempUpdateFolder()
         {
-            string logPath = UpdaterDir + "\\Extracted";
+            string extractedDir = UpdaterDir + "\\Extracted";
             try
             {
-                if (System.IO.Directory.Exists(logPath))
+                if (System.IO.Directory.Exists(extractedDir))
                 {
-                    System.IO.Directory.Delete(logPath, true);
+                    System.IO.Directory.Delete(extractedDir, true);
                 }
 
                 using (TaskService ts = new TaskService())
@@ -177,40 +177,38 @@ namespace GuardianUpdater
 
         public void StopExistingTasks()
         {
-            Process[] processes2 = Process.GetProcessesByName("GuardianLocalServer");
-            foreach (Process p in processes2)
+            Process[] processes = Process.GetProcessesByName("GuardianLocalServer");
+            foreach (Process p in processes)
             {
                 p.Kill();
             }
 
-            processes2 = Process.GetProcessesByName("GuardianManager");
-            foreach (Process p in processes2)
+            processes = Process.GetProcessesByName("GuardianManager");
+            foreach (Process p in processes)
             {
                 p.Kill();
             }
 
-            processes2 = Process.GetProcessesByName("GuardianUpdateChecker");
-            foreach (Process p in processes2)
+            processes = Process.GetProcessesByName("GuardianUpdateChecker");
+            foreach (Process p in processes)
             {
                 p.Kill();
             }
 
         }
 
-        public void ExtractAndMove(string srcDir, string srcArcv)
+        public void ExtractAndMove(string extractPath, string archivePath)
         {
             
-            var extractPath = srcDir;
             if (!Directory.Exists(extractPath))
                 Directory.CreateDirectory(extractPath);
             else
                 Directory.Delete(extractPath, true);
 
             //압축풀기
-            ZipFile.ExtractToDirectory(srcArcv, extractPath);
+            ZipFile.ExtractToDirectory(archivePath, extractPath);
 
             Process process = new Process();
-            var AppBaseDir = Path.GetDirectoryName(Application.ExecutablePath);
             process.StartInfo.FileName = UpdaterDir + "\\Extracted\\GuardianUpdater.exe";
             process.StartInfo.Arguments = "extract \"" + Path.GetDirectoryName(Application.ExecutablePath) + "\"";
             process.StartInfo.UseShellExecute = true;

@@ -81,13 +81,11 @@ namespace GuardianUpdater
                 }
                 else if (args[0].ToLower() == "clean")
                 {
-                    GServerIIS m_iis_server = GServerIIS.GetInstance();
-                    m_iis_server.deleteTempUpdateFolder();
+                    GServerIIS.GetInstance().deleteTempUpdateFolder();
                 }
                 else if (args[0].ToLower() == "extract")
                 {
-                    GServerIIS m_iis_server = GServerIIS.GetInstance();
-                    m_iis_server.deleteAndMove(args[1]);
+                    GServerIIS.GetInstance().deleteAndMove(args[1]);
                 }
             }
 
@@ -123,8 +121,7 @@ namespace GuardianUpdater
         {
             var _logger = LogManager.GetCurrentClassLogger();
             _logger.Debug("Need update triggered");
-            GServerIIS m_iis_server = GServerIIS.GetInstance();
-            return m_iis_server.CheckForUpdate();
+            return GServerIIS.GetInstance().CheckForUpdate();
         }
     }
 }

@@ -28,7 +28,7 @@ namespace GuardianUpdater
         private MetroLabel LocalVersion;
         #endregion
 
-        #region Contructor
+        #region Constructor
         public FrmUpdate()
         {
             InitializeComponent();
