@@ -369,8 +369,7 @@ namespace MFAUtils
             this.AuthResData = result;
 
             // A result without rtCode, when nobody scanned before the wait ran out, is the timeout.
-            int rtCode = result.Value<int?>("rtCode") ?? 261;
-            return rtCode;
+            return result.Value<int?>("rtCode") ?? 261;
 
         }
 
@@ -378,7 +377,7 @@ namespace MFAUtils
         /// FormClosing and FormClosed both try the delete. The shared flag makes sure at most one
         /// request is sent per close.
         /// </summary>
-        private void FromCloseSendDeleteAgain(object sender, FormClosingEventArgs e)
+        private void FormClosingSendDelete(object sender, FormClosingEventArgs e)
         {
             if (!alreadyPerformDelete && MustPerformDelete)
             {

@@ -74,11 +74,11 @@ namespace MFAUtils
         {
             try
             {
-                JObject respone = m_server.QRRequestCode();
+                JObject response = m_server.QRRequestCode();
 
-                qrUrl = respone["qrUrl"].ToString();
-                qrId = respone["qrId"].ToString();
-                CreateQRCode(respone["qrUrl"].ToString());
+                qrUrl = response["qrUrl"].ToString();
+                qrId = response["qrId"].ToString();
+                CreateQRCode(response["qrUrl"].ToString());
             }
             catch (Exception)
             {

@@ -22,7 +22,7 @@ namespace MFAUtils
         /// through its normal Close path.
         /// </summary>
         [SecurityPermissionAttribute(SecurityAction.LinkDemand, Flags = SecurityPermissionFlag.UnmanagedCode)]
-        class TestMessageFilter : IMessageFilter
+        class CloseMessageFilter : IMessageFilter
         {
             public bool PreFilterMessage(ref Message m)
             {
@@ -104,7 +104,7 @@ namespace MFAUtils
 
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
-                Application.AddMessageFilter(new TestMessageFilter());
+                Application.AddMessageFilter(new CloseMessageFilter());
 
                 // With no arguments the form shows a placeholder code with no server request. Only
                 // PROVIDER keeps a reference for the message filter. Unrecognised arguments start

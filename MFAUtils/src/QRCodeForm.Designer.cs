@@ -134,7 +134,7 @@ namespace MFAUtils
             this.ShadowType = MetroFramework.Forms.MetroFormShadowType.None;
             this.Style = MetroFramework.MetroColorStyle.White;
             this.TopMost = true;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FromCloseSendDeleteAgain);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormClosingSendDelete);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.FormCloseSendDelete);
             ((System.ComponentModel.ISupportInitialize)(this.QRCodeBoxOuter)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.ClockImg)).EndInit();

@@ -26,7 +26,7 @@ namespace MFAUtils
         private static string GuardianLocalServerAddr{ get; set; }
         private static  string AuthPlatform{ get; set; }
         private static int QR_CODE_TIMEOUT { get; set; }
-        private static string GuardianWbSocket { get; set; }
+        private static string GuardianWebSocket { get; set; }
         private static  string SOCKET_STATUS_TOPIC = "";
         JObject globalMFAResult = new JObject();
         static GServer _server = new GServer();
@@ -46,15 +46,15 @@ namespace MFAUtils
             // would turn it into "wss" -> "wsss".
             if (GuardianHost.Contains("https"))
             {
-                GuardianWbSocket = GuardianHost.Replace("https", "wss");
+                GuardianWebSocket = GuardianHost.Replace("https", "wss");
             }
             else if (GuardianHost.Contains("http"))
             {
-                GuardianWbSocket = GuardianHost.Replace("http", "ws");
+                GuardianWebSocket = GuardianHost.Replace("http", "ws");
             }
             else
             {
-                GuardianWbSocket = "ws://" + GuardianHost;
+                GuardianWebSocket = "ws://" + GuardianHost;
             }
         }
 
@@ -94,8 +94,7 @@ namespace MFAUtils
             // to the caller.
             if (s["rcod"].Value<int>() == 0)
             {
-                var returnObj = s["data"].Value<JObject>();
-                return returnObj;
+                return s["data"].Value<JObject>();
             }
             else {
                 return new JObject();
@@ -103,11 +102,11 @@ namespace MFAUtils
         }
        public JObject QRRequestCode()
         {
-            string u = "/api/v3/qr/generate";
-            string url = u + "?clientKey=" + ClientKey;
+            string apiPath = "/api/v3/qr/generate";
+            string url = apiPath + "?clientKey=" + ClientKey;
             url += "&authPlatform=" + AuthPlatform;
             Console.WriteLine("Generate QR URL:" + url);
-            var retObj = GetGuardian($"{GuardianHost}" + url);
+            var retObj = GetGuardian(GuardianHost + url);
 
             log.Debug("QR HTTP get value: " + retObj?.ToString());
 
@@ -122,10 +121,10 @@ namespace MFAUtils
         {
             // Reset first so a result from an earlier attempt is never returned for this QR.
             globalMFAResult = new JObject();
-            string u = $"?qrId=";
-            u += WebUtility.UrlEncode(qrId);
-            string finalUrl = GuardianWbSocket + "/ws/v3/app/qr/websocket";
-            finalUrl += u;
+            string param = "?qrId=";
+            param += WebUtility.UrlEncode(qrId);
+            string finalUrl = GuardianWebSocket + "/ws/v3/app/qr/websocket";
+            finalUrl += param;
             JObject socketResult = new JObject();
             log.Debug("Websocket URL: " + finalUrl);
             try
@@ -135,15 +134,14 @@ namespace MFAUtils
                   // tagged with that userKey before being reported.
                   if (socketResult.ContainsKey("userKey") && socketResult["userKey"].ToString() != "")
                 {
-                    u = $"?clientKey=";
-                    u += WebUtility.UrlEncode(ClientKey);
-                    u += "&userKey=";
-                    u += WebUtility.UrlEncode(socketResult["userKey"].ToString());
-                    u += "&channelKey=";
-                    u += WebUtility.UrlEncode(socketResult["channelKey"].ToString());
-                    var uurl = GuardianHost + "/api/v3/auth" + u;
-                    var getResult = GetGuardian(uurl);
-                    globalMFAResult = getResult;
+                    param = "?clientKey=";
+                    param += WebUtility.UrlEncode(ClientKey);
+                    param += "&userKey=";
+                    param += WebUtility.UrlEncode(socketResult["userKey"].ToString());
+                    param += "&channelKey=";
+                    param += WebUtility.UrlEncode(socketResult["channelKey"].ToString());
+                    var authUrl = GuardianHost + "/api/v3/auth" + param;
+                    globalMFAResult = GetGuardian(authUrl);
 
                     globalMFAResult["userKey"] = socketResult["userKey"].ToString();
 
@@ -183,8 +181,8 @@ namespace MFAUtils
 
             WebResponse response = req.GetResponse();
 
-            using var stream2 = new StreamReader(response.GetResponseStream());
-            return JObject.Parse(stream2.ReadToEnd());
+            using var reader = new StreamReader(response.GetResponseStream());
+            return JObject.Parse(reader.ReadToEnd());
 
         }
         /// <summary>
@@ -249,8 +247,8 @@ namespace MFAUtils
 
             WebResponse response = req.GetResponse();
 
-            using var stream2 = new StreamReader(response.GetResponseStream());
-            return JObject.Parse(stream2.ReadToEnd());
+            using var reader = new StreamReader(response.GetResponseStream());
+            return JObject.Parse(reader.ReadToEnd());
 
         }
         JObject GetGuardian(string fullUrl)
@@ -264,8 +262,8 @@ namespace MFAUtils
 
             WebResponse response = req.GetResponse();
 
-            using var stream2 = new StreamReader(response.GetResponseStream());
-            return JObject.Parse(stream2.ReadToEnd());
+            using var reader = new StreamReader(response.GetResponseStream());
+            return JObject.Parse(reader.ReadToEnd());
 
         }
         public bool CheckInternet()
@@ -303,7 +301,7 @@ namespace MFAUtils
             log.Debug("--------Login from Guardian MFA UTILS-------");
             log.Debug("--------------------------------------------");
             log.Debug("params: " + data);
-            JObject postResult = PostGuardian($"{GuardianHost}/api/v3/auth", data!);
+            JObject postResult = PostGuardian($"{GuardianHost}/api/v3/auth", data);
             log.Debug("postResult: " + postResult);
             if (postResult["rtCode"].ToString() == "0")
             {
@@ -312,31 +310,30 @@ namespace MFAUtils
                 log.Debug("--------------------------------------------");
                 log.Debug("-----Check Login Status from Websocket------");
                 log.Debug("--------------------------------------------");
-                string u = $"?channelKey=";
-                u += WebUtility.UrlEncode(channelKey);
-                u += "&clientKey=";
-                u += ClientKey;
-                u += "&userKey=";
-                u += WebUtility.UrlEncode(userKey);
-                string w = GuardianHost.Contains("https") ? GuardianHost.Replace("https", "wss") : GuardianHost.Replace("http", "ws");
-                string wurl = w + "/ws/v3/app/websocket";
-                wurl += u;
-                int ww = 30000;
-                JObject socketResult = StompWS( wurl, ww );
+                string param = "?channelKey=";
+                param += WebUtility.UrlEncode(channelKey);
+                param += "&clientKey=";
+                param += ClientKey;
+                param += "&userKey=";
+                param += WebUtility.UrlEncode(userKey);
+                string wsHost = GuardianHost.Contains("https") ? GuardianHost.Replace("https", "wss") : GuardianHost.Replace("http", "ws");
+                string wsUrl = wsHost + "/ws/v3/app/websocket";
+                wsUrl += param;
+                int socketTimeout = 30000;
+                JObject socketResult = StompWS( wsUrl, socketTimeout );
                 log.Debug("---------------------------------------------");
                 log.Debug("-----Authentication Process Finished---------");
                 log.Debug("---------------------------------------------");
                 if (socketResult.ContainsKey("status") && (socketResult["status"].ToString().ToUpper() == "AUTHCOMPLETED"))
                 {
-                    u = $"?clientKey=";
-                    u += WebUtility.UrlEncode(ClientKey);
-                    u += "&userKey=";
-                    u += WebUtility.UrlEncode(userKey);
-                    u += "&channelKey=";
-                    u += WebUtility.UrlEncode(channelKey);
-                    var uurl = GuardianHost + "/api/v3/auth" + u;
-                    var getResult = GetGuardian(uurl);
-                    globalMFAResult = getResult;
+                    param = "?clientKey=";
+                    param += WebUtility.UrlEncode(ClientKey);
+                    param += "&userKey=";
+                    param += WebUtility.UrlEncode(userKey);
+                    param += "&channelKey=";
+                    param += WebUtility.UrlEncode(channelKey);
+                    var authUrl = GuardianHost + "/api/v3/auth" + param;
+                    globalMFAResult = GetGuardian(authUrl);
                     globalMFAResult["userKey"] = userKey;
                     ReportMFAResult();
                     log.Debug("General Auth Result: " + globalMFAResult?.ToString());
@@ -368,8 +365,8 @@ namespace MFAUtils
         JObject StompWS(string finalUrl, int SOCKET_TIMEOUT)
 	 {
             JObject finalObj = new JObject();
-            DateTime dt = DateTime.Now;
-            dt = dt.AddMilliseconds(SOCKET_TIMEOUT);
+            DateTime deadline = DateTime.Now;
+            deadline = deadline.AddMilliseconds(SOCKET_TIMEOUT);
             log.Debug("Websocket URL: " + finalUrl);
             using (var ws = new WebSocketSharp.WebSocket(finalUrl))
             {
@@ -386,12 +383,12 @@ namespace MFAUtils
                     // The JSON body sits inside a frame with headers around it, so text from the
                     // first '{' to the first '}' is parsed; a nested object in the body would be
                     // cut short.
-                    int w1 = e.Data.IndexOf('{');
-                    int w2 = e.Data.IndexOf('}');
-                    w2++;
-                    if (w1 >= 0)
+                    int dataStartIndex = e.Data.IndexOf('{');
+                    int dataEndIndex = e.Data.IndexOf('}');
+                    dataEndIndex++;
+                    if (dataStartIndex >= 0)
                     {
-                        msgObject = JObject.Parse(e.Data.Substring(w1,w2 - w1).ToString());
+                        msgObject = JObject.Parse(e.Data.Substring(dataStartIndex,dataEndIndex - dataStartIndex));
                         if (msgObject["status"].ToString().ToUpper() == "AUTHCOMPLETED")
                         {
                             Console.WriteLine("THE AUTHENTICATION IS COMPLETED~~~~~");
@@ -435,7 +432,7 @@ namespace MFAUtils
                         ws.Close(CloseStatusCode.Normal, "Authentication Is Finished");
                         break;
                     }
-                    else if (DateTime.Now >= dt)
+                    else if (DateTime.Now >= deadline)
                     {
                         ws.Close(CloseStatusCode.Normal, "Authentication Is Finished");
                         break;
@@ -492,8 +489,7 @@ namespace MFAUtils
             log.Info("Receive data from GuardianLocalServer: " + s.ToString());
             if (s["rcod"].Value<int>() == 0)
             {
-                var returnObj = s["data"].Value<JObject>();
-                return returnObj;
+                return s["data"].Value<JObject>();
             }
             else{
                 return new JObject();

@@ -82,7 +82,7 @@ namespace MFAUtils
             {
                 // collectedArr mirrors the box contents by index and drives focus movement; the
                 // box name must match GetTheIntFromTheName or the index is -1 and this throws.
-                collectedArr[GetTheIntFromTheName(textBox.Name.ToString())] = e.KeyChar.ToString();
+                collectedArr[GetTheIntFromTheName(textBox.Name)] = e.KeyChar.ToString();
                 textBox.Text = e.KeyChar.ToString();
             }
 
@@ -97,10 +97,10 @@ namespace MFAUtils
                     break;
                 }
             }
-            if (notFullItt < 6 && notFullItt > -1)
+            if (notFullItt < collectedArr.Length && notFullItt > -1)
                 GetTextBoxBasedOnItt(notFullItt).Focus();
             // All six slots filled leaves the loop at 6, moving focus to the Yes button.
-            if (notFullItt == 6)
+            if (notFullItt == collectedArr.Length)
                 btnYes.Focus();
             return;
         }
@@ -119,7 +119,7 @@ namespace MFAUtils
         private void MoveUsingElseKey(object sender, KeyEventArgs e)
         {
             var textBox = ((TextBox)sender);
-            var textBoxItt = GetTheIntFromTheName(textBox.Name.ToString());
+            var textBoxItt = GetTheIntFromTheName(textBox.Name);
             bool changed = true;
             switch (e.KeyCode)
             {
@@ -156,7 +156,7 @@ namespace MFAUtils
                     break;
             }
             if (changed)
-                if (textBoxItt < 6 && textBoxItt > -1)
+                if (textBoxItt < collectedArr.Length && textBoxItt > -1)
                     GetTextBoxBasedOnItt(textBoxItt).Focus();
         }
 
